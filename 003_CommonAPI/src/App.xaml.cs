@@ -1,0 +1,8 @@
+namespace CommonAPI
+{
+    using System.Windows;
+
+    public partial class App : Application
+    {
+    }
+}

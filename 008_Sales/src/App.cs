@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Sales
+{
+    public partial class App : Application
+    {
+    }
+}

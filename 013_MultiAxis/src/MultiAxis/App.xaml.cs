@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MultiAxis
+{
+	public partial class App : Application
+	{
+	}
+}

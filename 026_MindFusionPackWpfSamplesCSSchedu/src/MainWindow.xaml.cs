@@ -1,0 +1,42 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+
+using MindFusion.Reporting.Wpf;
+using MindFusion.Scheduling;
+using MindFusion.Scheduling.Wpf;
+
+namespace MindFusion.Pack.Wpf.Samples.CS.ScheduleReports
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void createMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            scheduleReport.QueryDetails += (s, ea) => 
+            {
+                DataRange itemsRange = s as DataRange;
+                // Only the range named "ItemsRange" gets details; other data ranges are left as
+                // they are.
+                if (itemsRange != null && itemsRange.Name == "ItemsRange")
+                {
+                    // The full DateTime range collects every item of the master row's contact,
+                    // whatever its date.
+                    ea.Details = this.calendar.Schedule.GetAllItems(DateTime.MinValue, DateTime.MaxValue, ea.MasterRow as ExtendedContact);
+                }
+            };
+
+            // The report is filled before it is handed to the printer for preview.
+            scheduleReport.Run();
+            new ReportPrinter(scheduleReport) { PreviewWindowTitle = "Schedule Report Preview" }.Preview();
+        }
+    }
+}

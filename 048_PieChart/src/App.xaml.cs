@@ -1,0 +1,26 @@
+using System;
+using System.Windows;
+
+namespace PieChart {
+	public class App : Application
+    {
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent() {
+            
+            this.StartupUri = new System.Uri("Window1.xaml", System.UriKind.Relative);
+        }
+        
+        /// <summary>
+        /// Application Entry Point.
+        /// </summary>
+        [System.STAThreadAttribute()]
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
+        public static void Main() {
+            PieChart.App app = new PieChart.App();
+            app.InitializeComponent();
+            app.Run();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MindFusion.Reporting.Wpf.Samples.CS.Tutorial1
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows;
+
+#nullable disable
+
+namespace PieChart3D
+{
+    public partial class App : System.Windows.Application
+    {
+    }
+}
