@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace HitTest
+{
+    public partial class App : Application
+    {
+    }
+}
