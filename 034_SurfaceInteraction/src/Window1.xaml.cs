@@ -169,8 +169,7 @@ namespace SurfaceInteraction
     {
       if (hitCheck.IsChecked.GetValueOrDefault())
       {
-        // The position is taken relative to the window, not to the chart.
-        ChartHitTestResult3D hitTest = surfaceChart.HitTest(e.GetPosition(this));
+        ChartHitTestResult3D hitTest = surfaceChart.HitTest(e.GetPosition(surfaceChart));
 
         Point3D meshPoint = hitTest.MeshPoint;
         Point3D dataPoint = hitTest.DataPoint;

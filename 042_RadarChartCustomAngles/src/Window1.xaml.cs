@@ -14,6 +14,10 @@ namespace RadarChartCustomAngles
     /// </summary>
     public partial class Window1 : Window
     {
+        /// <summary>
+        /// Builds the whole chart in code after InitializeComponent has created radarChart from the
+        /// XAML.
+        /// </summary>
         public Window1()
         {
             InitializeComponent();

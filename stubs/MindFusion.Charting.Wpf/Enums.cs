@@ -158,4 +158,118 @@ namespace MindFusion.Charting.Wpf
 		Number,
 		DateTime
 	}
+
+	public enum Behavior3D
+	{
+		None,
+		Mouse,
+		Rotate,
+		Walk,
+		WaveView
+	}
+
+	public enum BarType3D
+	{
+		Vertical,
+		Bar,
+		Clustered,
+		Cylinder,
+		Dome,
+		Horizontal,
+		HorizontalBar,
+		HorizontalClustered,
+		HorizontalCylinder,
+		HorizontalStacked,
+		HorizontalStacked100,
+		Stacked,
+		Stacked100,
+		StackedBar,
+		StackedHorizontalBar,
+		Tetra,
+		Tower
+	}
+
+	public enum CameraType
+	{
+		Ortho,
+		Orthographic,
+		Perspective
+	}
+
+	public enum ChartEffect3D
+	{
+		None,
+		Flat,
+		Legacy,
+		Real,
+		Reflection,
+		Shaded
+	}
+
+	public enum InnerLabelPosition
+	{
+		Default,
+		Circle,
+		Polygon
+	}
+
+	public enum InterpolationType
+	{
+		Linear,
+		Radial,
+		Spherical
+	}
+
+	public enum RadarStyle
+	{
+		Polygon,
+		Circular,
+		Line,
+		Pentagonal,
+		Rectangular,
+		Star
+	}
+
+	public enum RadarType
+	{
+		Radar,
+		Compass,
+		Normal
+	}
+
+	public enum RoundCornerType
+	{
+		None,
+		AllCorners,
+		FrontCorners,
+		TopCorners,
+		TopFrontCorners,
+		X,
+		XZ,
+		Z
+	}
+
+	public enum SliceLayout
+	{
+		Concentric,
+		ChainedVertical,
+		Hierarchical,
+		Stacked
+	}
+
+	public enum TextureType
+	{
+		ImageBrush,
+		Mesh,
+		Quads,
+		RadialGradientBrush,
+		Series,
+		Splines
+	}
+
+	public enum ToolTipType
+	{
+		CurrentPoint,
+		Data
+	}
 }

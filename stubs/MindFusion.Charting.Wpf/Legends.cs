@@ -9,7 +9,7 @@ namespace MindFusion.Charting.Wpf
 	/// <summary>
 	/// The base of chart legends.
 	/// </summary>
-	public abstract class Legend : Control
+	public abstract class Legend : ItemsControl
 	{
 		public CornerRadius CornerRadius { get; set; }
 	}

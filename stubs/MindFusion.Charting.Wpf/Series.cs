@@ -84,6 +84,8 @@ namespace MindFusion.Charting.Wpf
 	{
 		public LabelType TopLabelType { get; set; }
 
+		public double BarWidth { get; set; }
+
 		public Collection<Annotation> Annotations { get; } = new Collection<Annotation>();
 	}
 

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace SurfaceInteraction
+{
+  public partial class App : Application
+  {
+  }
+}
