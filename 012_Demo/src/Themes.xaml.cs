@@ -201,7 +201,7 @@ namespace Demo
 					// The "Default" theme is captured from a freshly built BarChart that has one
 					// series, so untouched library defaults are what gets applied. This local
 					// shadows the field; the real charts are reached through "this.".
-					BarChart barChart = new BarChart ();
+					var barChart = new MindFusion.Charting.Wpf.BarChart ();
 
 					barChart.Series.Add (new BarSeries ());
 
@@ -240,10 +240,10 @@ namespace Demo
 			if (cbChart.SelectedIndex == 0)
 			{
 
-				Grid.SetColumn (barChart, 0);
-				Grid.SetRow (barChart, 0);
-				Grid.SetColumnSpan (barChart, 2);
-				Grid.SetRowSpan (barChart, 2);
+				System.Windows.Controls.Grid.SetColumn (barChart, 0);
+				System.Windows.Controls.Grid.SetRow (barChart, 0);
+				System.Windows.Controls.Grid.SetColumnSpan (barChart, 2);
+				System.Windows.Controls.Grid.SetRowSpan (barChart, 2);
 
 
 				// When a chart spans the whole grid, its seam-overlap margin is cleared so it
@@ -258,10 +258,10 @@ namespace Demo
 			}
 			if (cbChart.SelectedIndex == 1)
 			{
-				Grid.SetColumn (lineChart, 0);
-				Grid.SetRow (lineChart, 0);
-				Grid.SetColumnSpan (lineChart, 2);
-				Grid.SetRowSpan (lineChart, 2);
+				System.Windows.Controls.Grid.SetColumn (lineChart, 0);
+				System.Windows.Controls.Grid.SetRow (lineChart, 0);
+				System.Windows.Controls.Grid.SetColumnSpan (lineChart, 2);
+				System.Windows.Controls.Grid.SetRowSpan (lineChart, 2);
 
 
 				lineChart.Margin = new Thickness (0);
@@ -274,10 +274,10 @@ namespace Demo
 			}
 			if (cbChart.SelectedIndex == 2)
 			{
-				Grid.SetColumn (pieChart, 0);
-				Grid.SetRow (pieChart, 0);
-				Grid.SetColumnSpan (pieChart, 2);
-				Grid.SetRowSpan (pieChart, 2);
+				System.Windows.Controls.Grid.SetColumn (pieChart, 0);
+				System.Windows.Controls.Grid.SetRow (pieChart, 0);
+				System.Windows.Controls.Grid.SetColumnSpan (pieChart, 2);
+				System.Windows.Controls.Grid.SetRowSpan (pieChart, 2);
 
 
 				pieChart.Margin = new Thickness (0);
@@ -290,10 +290,10 @@ namespace Demo
 			}
 			if (cbChart.SelectedIndex == 3)
 			{
-				Grid.SetColumn (radarChart, 0);
-				Grid.SetRow (radarChart, 0);
-				Grid.SetColumnSpan (radarChart, 2);
-				Grid.SetRowSpan (radarChart, 2);
+				System.Windows.Controls.Grid.SetColumn (radarChart, 0);
+				System.Windows.Controls.Grid.SetRow (radarChart, 0);
+				System.Windows.Controls.Grid.SetColumnSpan (radarChart, 2);
+				System.Windows.Controls.Grid.SetRowSpan (radarChart, 2);
 
 
 				radarChart.Margin = new Thickness (0);
@@ -308,25 +308,25 @@ namespace Demo
 			{
 				// Every chart is placed back in its own cell, since the single-chart modes gave
 				// one of them a span of 2.
-				Grid.SetColumn (barChart, 0);
-				Grid.SetRow (barChart, 0);
-				Grid.SetColumnSpan (barChart, 1);
-				Grid.SetRowSpan (barChart, 1);
+				System.Windows.Controls.Grid.SetColumn (barChart, 0);
+				System.Windows.Controls.Grid.SetRow (barChart, 0);
+				System.Windows.Controls.Grid.SetColumnSpan (barChart, 1);
+				System.Windows.Controls.Grid.SetRowSpan (barChart, 1);
 
-				Grid.SetColumn (lineChart, 0);
-				Grid.SetRow (lineChart, 1);
-				Grid.SetColumnSpan (lineChart, 1);
-				Grid.SetRowSpan (lineChart, 1);
+				System.Windows.Controls.Grid.SetColumn (lineChart, 0);
+				System.Windows.Controls.Grid.SetRow (lineChart, 1);
+				System.Windows.Controls.Grid.SetColumnSpan (lineChart, 1);
+				System.Windows.Controls.Grid.SetRowSpan (lineChart, 1);
 
-				Grid.SetColumn (pieChart, 1);
-				Grid.SetRow (pieChart, 0);
-				Grid.SetColumnSpan (pieChart, 1);
-				Grid.SetRowSpan (pieChart, 1);
+				System.Windows.Controls.Grid.SetColumn (pieChart, 1);
+				System.Windows.Controls.Grid.SetRow (pieChart, 0);
+				System.Windows.Controls.Grid.SetColumnSpan (pieChart, 1);
+				System.Windows.Controls.Grid.SetRowSpan (pieChart, 1);
 
-				Grid.SetColumn (radarChart, 1);
-				Grid.SetRow (radarChart, 1);
-				Grid.SetColumnSpan (radarChart, 1);
-				Grid.SetRowSpan (radarChart, 1);
+				System.Windows.Controls.Grid.SetColumn (radarChart, 1);
+				System.Windows.Controls.Grid.SetRow (radarChart, 1);
+				System.Windows.Controls.Grid.SetColumnSpan (radarChart, 1);
+				System.Windows.Controls.Grid.SetRowSpan (radarChart, 1);
 
 				barChart.Visibility = Visibility.Visible;
 				lineChart.Visibility = Visibility.Visible;

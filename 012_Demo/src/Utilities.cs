@@ -217,6 +217,14 @@ namespace Demo
 			return brushes;
 		}
 
+		/// <summary>
+		/// A horizontal brush with no frame and no inner shadows.
+		/// </summary>
+		public static VisualBrush CreateVisualBrush(Color darkColor, Color lightColor, Brush borderBrush)
+		{
+			return CreateVisualBrush(darkColor, lightColor, borderBrush, 0, Orientation.Horizontal, 0);
+		}
+
 		public static VisualBrush CreateVisualBrush(Color darkColor, Color lightColor,
 			Brush borderBrush, double borderThickness, Orientation orientation, double shadowSize)
 		{
@@ -247,7 +255,7 @@ namespace Demo
 				// __________|
 				//
 
-				Grid grid = new Grid();
+				var grid = new System.Windows.Controls.Grid();
 				// Column order is frame, shadow, capped band, rest, shadow, frame. Both unsized
 				// columns are star-sized and split the leftover width, but the first is capped at
 				// 50. For example, with 300 left over each would get 150; the cap holds the first
@@ -283,17 +291,17 @@ namespace Demo
 				border.BorderThickness = new Thickness(0);
 				// The frame spans every cell, so the border brush shows only as a ring of width
 				// borderThickness around the body drawn on top of it.
-				Grid.SetRowSpan(border, 5);
-				Grid.SetColumnSpan(border, 6);
+				System.Windows.Controls.Grid.SetRowSpan(border, 5);
+				System.Windows.Controls.Grid.SetColumnSpan(border, 6);
 				grid.Children.Add(border);
 
 				// middle border
 				Border middleBorder = new Border();
 				middleBorder.CornerRadius = new CornerRadius(cornerRadius);
-				Grid.SetColumn(middleBorder, 1);
-				Grid.SetRow(middleBorder, 1);
-				Grid.SetRowSpan(middleBorder, 3);
-				Grid.SetColumnSpan(middleBorder, 4);
+				System.Windows.Controls.Grid.SetColumn(middleBorder, 1);
+				System.Windows.Controls.Grid.SetRow(middleBorder, 1);
+				System.Windows.Controls.Grid.SetRowSpan(middleBorder, 3);
+				System.Windows.Controls.Grid.SetColumnSpan(middleBorder, 4);
 				middleBorder.BorderThickness = new Thickness(0);
 				// Origin and centre sit at the middle of the right edge. The light colour holds
 				// out to 0.2 of the radius, blends to the dark colour by 0.5, and stays dark
@@ -314,27 +322,27 @@ namespace Demo
 					// quarter black) at the outer side to fully transparent toward the centre.
 					if (i == 0)
 					{
-						Grid.SetColumn(shadow, 1);
-						Grid.SetColumnSpan(shadow, 4);
-						Grid.SetRow(shadow, 1);
+						System.Windows.Controls.Grid.SetColumn(shadow, 1);
+						System.Windows.Controls.Grid.SetColumnSpan(shadow, 4);
+						System.Windows.Controls.Grid.SetRow(shadow, 1);
 
 						shadow.Background = GetLinearGradientBrush(Orientation.Vertical,
 							new Color[] { Color.FromArgb(64, 0, 0, 0), Color.FromArgb(0, 0, 0, 0) }, new double[] { 0, 1 });
 					}
 					if (i == 1)
 					{
-						Grid.SetColumn(shadow, 1);
-						Grid.SetColumnSpan(shadow, 4);
-						Grid.SetRow(shadow, 3);
+						System.Windows.Controls.Grid.SetColumn(shadow, 1);
+						System.Windows.Controls.Grid.SetColumnSpan(shadow, 4);
+						System.Windows.Controls.Grid.SetRow(shadow, 3);
 
 						shadow.Background = GetLinearGradientBrush(Orientation.Vertical,
 							new Color[] { Color.FromArgb(0, 0, 0, 0), Color.FromArgb(64, 0, 0, 0) }, new double[] { 0, 1 });
 					}
 					if (i == 2)
 					{
-						Grid.SetColumn(shadow, 1);
-						Grid.SetRowSpan(shadow, 3);
-						Grid.SetRow(shadow, 1);
+						System.Windows.Controls.Grid.SetColumn(shadow, 1);
+						System.Windows.Controls.Grid.SetRowSpan(shadow, 3);
+						System.Windows.Controls.Grid.SetRow(shadow, 1);
 
 						shadow.Background = GetLinearGradientBrush(Orientation.Horizontal,
 							new Color[] { Color.FromArgb(64, 0, 0, 0), Color.FromArgb(0, 0, 0, 0) }, new double[] { 0, 1 });
@@ -343,9 +351,9 @@ namespace Demo
 					// Right-hand shadow, reversed so that its dark side touches the frame.
 					if (i == 3)
 					{
-						Grid.SetColumn(shadow, 4);
-						Grid.SetRowSpan(shadow, 3);
-						Grid.SetRow(shadow, 1);
+						System.Windows.Controls.Grid.SetColumn(shadow, 4);
+						System.Windows.Controls.Grid.SetRowSpan(shadow, 3);
+						System.Windows.Controls.Grid.SetRow(shadow, 1);
 						shadow.Background = GetLinearGradientBrush(Orientation.Horizontal,
 							new Color[] { Color.FromArgb(0, 0, 0, 0), Color.FromArgb(64, 0, 0, 0) }, new double[] { 0, 1 });
 					}
@@ -368,10 +376,10 @@ namespace Demo
 
 				// The reflection covers the capped band and the shadow column to its left, so it
 				// stays narrow on wide bars.
-				Grid.SetColumnSpan(reflection, 2);
-				Grid.SetRowSpan(reflection, 3);
-				Grid.SetRow(reflection, 1);
-				Grid.SetColumn(reflection, 1);
+				System.Windows.Controls.Grid.SetColumnSpan(reflection, 2);
+				System.Windows.Controls.Grid.SetRowSpan(reflection, 3);
+				System.Windows.Controls.Grid.SetRow(reflection, 1);
+				System.Windows.Controls.Grid.SetColumn(reflection, 1);
 
 				// White fades to transparent by 0.7 of the width, and the rest of the shape is
 				// transparent.
@@ -395,7 +403,7 @@ namespace Demo
 				// 4 3 5
 				//
 
-				Grid grid = new Grid();
+				var grid = new System.Windows.Controls.Grid();
 				// Column order is frame, shadow, body, shadow, frame. Width is not capped in this
 				// layout.
 				grid.ColumnDefinitions.Add(
@@ -431,17 +439,17 @@ namespace Demo
 				border.CornerRadius = new CornerRadius(cornerRadius);
 				border.Background = borderBrush;
 				border.BorderThickness = new Thickness(0);
-				Grid.SetRowSpan(border, 6);
-				Grid.SetColumnSpan(border, 5);
+				System.Windows.Controls.Grid.SetRowSpan(border, 6);
+				System.Windows.Controls.Grid.SetColumnSpan(border, 5);
 				grid.Children.Add(border);
 
 				// middle border
 				Border middleBorder = new Border();
 				middleBorder.CornerRadius = new CornerRadius(cornerRadius);
-				Grid.SetColumn(middleBorder, 1);
-				Grid.SetRow(middleBorder, 1);
-				Grid.SetRowSpan(middleBorder, 4);
-				Grid.SetColumnSpan(middleBorder, 3);
+				System.Windows.Controls.Grid.SetColumn(middleBorder, 1);
+				System.Windows.Controls.Grid.SetRow(middleBorder, 1);
+				System.Windows.Controls.Grid.SetRowSpan(middleBorder, 4);
+				System.Windows.Controls.Grid.SetColumnSpan(middleBorder, 3);
 				middleBorder.BorderThickness = new Thickness(0);
 
 				// Origin and centre sit at the middle of the bottom edge, so the body shades from
@@ -460,27 +468,27 @@ namespace Demo
 
 					if (i == 0)
 					{
-						Grid.SetColumn(shadow, 1);
-						Grid.SetColumnSpan(shadow, 3);
-						Grid.SetRow(shadow, 1);
+						System.Windows.Controls.Grid.SetColumn(shadow, 1);
+						System.Windows.Controls.Grid.SetColumnSpan(shadow, 3);
+						System.Windows.Controls.Grid.SetRow(shadow, 1);
 
 						shadow.Background = GetLinearGradientBrush(Orientation.Vertical,
 							new Color[] { Color.FromArgb(64, 0, 0, 0), Color.FromArgb(0, 0, 0, 0) }, new double[] { 0, 1 });
 					}
 					if (i == 1)
 					{
-						Grid.SetColumn(shadow, 1);
-						Grid.SetColumnSpan(shadow, 3);
-						Grid.SetRow(shadow, 4);
+						System.Windows.Controls.Grid.SetColumn(shadow, 1);
+						System.Windows.Controls.Grid.SetColumnSpan(shadow, 3);
+						System.Windows.Controls.Grid.SetRow(shadow, 4);
 
 						shadow.Background = GetLinearGradientBrush(Orientation.Vertical,
 							new Color[] { Color.FromArgb(0, 0, 0, 0), Color.FromArgb(64, 0, 0, 0) }, new double[] { 0, 1 });
 					}
 					if (i == 2)
 					{
-						Grid.SetColumn(shadow, 1);
-						Grid.SetRowSpan(shadow, 4);
-						Grid.SetRow(shadow, 1);
+						System.Windows.Controls.Grid.SetColumn(shadow, 1);
+						System.Windows.Controls.Grid.SetRowSpan(shadow, 4);
+						System.Windows.Controls.Grid.SetRow(shadow, 1);
 
 						shadow.Background = GetLinearGradientBrush(Orientation.Horizontal,
 							new Color[] { Color.FromArgb(64, 0, 0, 0), Color.FromArgb(0, 0, 0, 0) }, new double[] { 0, 1 });
@@ -489,9 +497,9 @@ namespace Demo
 					if (i == 3)
 					{
 						// Right-hand shadow, with its dark side against the frame.
-						Grid.SetColumn(shadow, 3);
-						Grid.SetRowSpan(shadow, 4);
-						Grid.SetRow(shadow, 1);
+						System.Windows.Controls.Grid.SetColumn(shadow, 3);
+						System.Windows.Controls.Grid.SetRowSpan(shadow, 4);
+						System.Windows.Controls.Grid.SetRow(shadow, 1);
 
 						shadow.Background = GetLinearGradientBrush(Orientation.Horizontal,
 							new Color[] { Color.FromArgb(0, 0, 0, 0), Color.FromArgb(64, 0, 0, 0) }, new double[] { 0, 1 });
@@ -513,10 +521,10 @@ namespace Demo
 
 				// Spans the top shadow row and the capped row, so the highlight height stays
 				// bounded.
-				Grid.SetColumnSpan(reflection, 3);
-				Grid.SetRowSpan(reflection, 2);
-				Grid.SetRow(reflection, 1);
-				Grid.SetColumn(reflection, 1);
+				System.Windows.Controls.Grid.SetColumnSpan(reflection, 3);
+				System.Windows.Controls.Grid.SetRowSpan(reflection, 2);
+				System.Windows.Controls.Grid.SetRow(reflection, 1);
+				System.Windows.Controls.Grid.SetColumn(reflection, 1);
 
 				// Fades downward from white to transparent by 0.7 of the height.
 				reflection.Fill = GetLinearGradientBrush(

@@ -29,6 +29,11 @@ namespace MindFusion.Charting.Wpf
 	public class Line : ChartElement
 	{
 		public List<Point> DataPoints { get; } = new List<Point>();
+
+		public List<Point> Points
+		{
+			get { return DataPoints; }
+		}
 	}
 
 	public class PieSlice : ChartElement

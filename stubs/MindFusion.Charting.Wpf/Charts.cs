@@ -1,15 +1,17 @@
 // Plain stand-in for the vendor assembly MindFusion.Charting.Wpf that the samples reference.
 namespace MindFusion.Charting.Wpf
 {
+	using System;
 	using System.Collections.Generic;
 	using System.Collections.ObjectModel;
+	using System.ComponentModel;
 	using System.Windows;
 	using System.Windows.Controls;
 	using System.Windows.Markup;
 	using System.Windows.Media;
 
 	/// <summary>
-	/// The base of all charts: title, series, legends and data source.
+	/// The base of all charts: title, fonts, series, legends and data source.
 	/// </summary>
 	[ContentProperty("Series")]
 	public abstract class Chart : Control
@@ -17,23 +19,97 @@ namespace MindFusion.Charting.Wpf
 		public static readonly DependencyProperty DataSourceProperty = DependencyProperty.Register(
 			"DataSource", typeof(object), typeof(Chart));
 
-		public string Title { get; set; }
-
-		public double TitleFontSize { get; set; }
-
-		public FontFamily TitleFontFamily { get; set; }
-
 		public object DataSource
 		{
-			get { return GetValue(DataSourceProperty); }
+			get { return (object)GetValue(DataSourceProperty); }
 			set { SetValue(DataSourceProperty, value); }
 		}
 
-		public ObservableCollection<ChartSeries> Series { get; } = new ObservableCollection<ChartSeries>();
+		public static readonly DependencyProperty LabelFontFamilyProperty = DependencyProperty.Register(
+			"LabelFontFamily", typeof(FontFamily), typeof(Chart));
 
-		public ObservableCollection<UIElement> Legends { get; } = new ObservableCollection<UIElement>();
+		public FontFamily LabelFontFamily
+		{
+			get { return (FontFamily)GetValue(LabelFontFamilyProperty); }
+			set { SetValue(LabelFontFamilyProperty, value); }
+		}
+
+		public static readonly DependencyProperty LabelFontSizeProperty = DependencyProperty.Register(
+			"LabelFontSize", typeof(double), typeof(Chart), new PropertyMetadata(12.0));
+
+		public double LabelFontSize
+		{
+			get { return (double)GetValue(LabelFontSizeProperty); }
+			set { SetValue(LabelFontSizeProperty, value); }
+		}
+
+		public static readonly DependencyProperty LabelFontStyleProperty = DependencyProperty.Register(
+			"LabelFontStyle", typeof(FontStyle), typeof(Chart), new PropertyMetadata(FontStyles.Normal));
+
+		public FontStyle LabelFontStyle
+		{
+			get { return (FontStyle)GetValue(LabelFontStyleProperty); }
+			set { SetValue(LabelFontStyleProperty, value); }
+		}
+
+		public static readonly DependencyProperty LabelFontWeightProperty = DependencyProperty.Register(
+			"LabelFontWeight", typeof(FontWeight), typeof(Chart), new PropertyMetadata(FontWeights.Normal));
+
+		public FontWeight LabelFontWeight
+		{
+			get { return (FontWeight)GetValue(LabelFontWeightProperty); }
+			set { SetValue(LabelFontWeightProperty, value); }
+		}
+
+		public static readonly DependencyProperty TitleFontFamilyProperty = DependencyProperty.Register(
+			"TitleFontFamily", typeof(FontFamily), typeof(Chart));
+
+		public FontFamily TitleFontFamily
+		{
+			get { return (FontFamily)GetValue(TitleFontFamilyProperty); }
+			set { SetValue(TitleFontFamilyProperty, value); }
+		}
+
+		public static readonly DependencyProperty TitleFontSizeProperty = DependencyProperty.Register(
+			"TitleFontSize", typeof(double), typeof(Chart), new PropertyMetadata(12.0));
+
+		public double TitleFontSize
+		{
+			get { return (double)GetValue(TitleFontSizeProperty); }
+			set { SetValue(TitleFontSizeProperty, value); }
+		}
+
+		public static readonly DependencyProperty TitleFontStyleProperty = DependencyProperty.Register(
+			"TitleFontStyle", typeof(FontStyle), typeof(Chart), new PropertyMetadata(FontStyles.Normal));
+
+		public FontStyle TitleFontStyle
+		{
+			get { return (FontStyle)GetValue(TitleFontStyleProperty); }
+			set { SetValue(TitleFontStyleProperty, value); }
+		}
+
+		public static readonly DependencyProperty TitleFontWeightProperty = DependencyProperty.Register(
+			"TitleFontWeight", typeof(FontWeight), typeof(Chart), new PropertyMetadata(FontWeights.Normal));
+
+		public FontWeight TitleFontWeight
+		{
+			get { return (FontWeight)GetValue(TitleFontWeightProperty); }
+			set { SetValue(TitleFontWeightProperty, value); }
+		}
+
+		public string Title { get; set; }
+
+		public Thickness TitleMargin { get; set; }
+
+		public Visibility TitleVisibility { get; set; }
 
 		public Thickness PlotAreaMargin { get; set; }
+
+		public ChartEffect ChartEffect { get; set; }
+
+		public ChartSeriesCollection Series { get; } = new ChartSeriesCollection();
+
+		public ObservableCollection<Legend> Legends { get; } = new ObservableCollection<Legend>();
 
 		/// <summary>
 		/// Asks the chart to draw itself anew.
@@ -50,6 +126,23 @@ namespace MindFusion.Charting.Wpf
 		{
 			return new List<ChartElement>();
 		}
+
+		/// <summary>
+		/// Reads the theme file at the path and applies it to this chart.
+		/// </summary>
+		public void LoadTheme(string fileName)
+		{
+			ChartTheme theme = new ChartTheme();
+			theme.LoadFromXml(fileName);
+			theme.Apply(this);
+		}
+	}
+
+	/// <summary>
+	/// The series of a chart.
+	/// </summary>
+	public class ChartSeriesCollection : ObservableCollection<ChartSeries>
+	{
 	}
 
 	/// <summary>
@@ -57,11 +150,71 @@ namespace MindFusion.Charting.Wpf
 	/// </summary>
 	public abstract class AxesChart : Chart
 	{
+		public static readonly DependencyProperty GridFillsProperty = DependencyProperty.Register(
+			"GridFills", typeof(List<Brush>), typeof(AxesChart));
+
+		public List<Brush> GridFills
+		{
+			get { return (List<Brush>)GetValue(GridFillsProperty); }
+			set { SetValue(GridFillsProperty, value); }
+		}
+
+		public static readonly DependencyProperty GridStrokesProperty = DependencyProperty.Register(
+			"GridStrokes", typeof(List<Brush>), typeof(AxesChart));
+
+		public List<Brush> GridStrokes
+		{
+			get { return (List<Brush>)GetValue(GridStrokesProperty); }
+			set { SetValue(GridStrokesProperty, value); }
+		}
+
+		public static readonly DependencyProperty GridStrokeThicknessProperty = DependencyProperty.Register(
+			"GridStrokeThickness", typeof(double), typeof(AxesChart));
+
+		public double GridStrokeThickness
+		{
+			get { return (double)GetValue(GridStrokeThicknessProperty); }
+			set { SetValue(GridStrokeThicknessProperty, value); }
+		}
+
+		public static readonly DependencyProperty PlotAreaFillProperty = DependencyProperty.Register(
+			"PlotAreaFill", typeof(Brush), typeof(AxesChart));
+
+		public Brush PlotAreaFill
+		{
+			get { return (Brush)GetValue(PlotAreaFillProperty); }
+			set { SetValue(PlotAreaFillProperty, value); }
+		}
+
+		public static readonly DependencyProperty PlotAreaStrokeProperty = DependencyProperty.Register(
+			"PlotAreaStroke", typeof(Brush), typeof(AxesChart));
+
+		public Brush PlotAreaStroke
+		{
+			get { return (Brush)GetValue(PlotAreaStrokeProperty); }
+			set { SetValue(PlotAreaStrokeProperty, value); }
+		}
+
+		public static readonly DependencyProperty PlotAreaStrokeThicknessProperty = DependencyProperty.Register(
+			"PlotAreaStrokeThickness", typeof(Thickness), typeof(AxesChart));
+
+		public Thickness PlotAreaStrokeThickness
+		{
+			get { return (Thickness)GetValue(PlotAreaStrokeThicknessProperty); }
+			set { SetValue(PlotAreaStrokeThicknessProperty, value); }
+		}
+
 		protected AxesChart()
 		{
 			XAxes.Add(new Axis());
 			YAxes.Add(new Axis());
+			GridFills = new List<Brush>();
+			GridStrokes = new List<Brush>();
 		}
+
+		public event PropertyChangedEventHandler AppearanceChanged;
+
+		public event EventHandler DataChanged;
 
 		public AxesCollection XAxes { get; } = new AxesCollection();
 
@@ -85,15 +238,27 @@ namespace MindFusion.Charting.Wpf
 
 		public GridType GridType { get; set; }
 
-		public List<Brush> GridFills { get; set; } = new List<Brush>();
+		public BarType BarType { get; set; }
 
-		public List<Brush> GridStrokes { get; set; } = new List<Brush>();
+		public Behavior Behavior { get; set; }
 
-		public double GridStrokeThickness { get; set; }
+		public bool ShowCrosshair { get; set; }
 
-		public Brush PlotAreaStroke { get; set; }
+		public bool ClipToPlotArea { get; set; } = true;
 
-		public Thickness PlotAreaStrokeThickness { get; set; }
+		/// <summary>
+		/// Returns to the axes' own ranges; the stand-in keeps no zoom, so there is nothing to undo.
+		/// </summary>
+		public void ResetZoom()
+		{
+		}
+
+		/// <summary>
+		/// Undoes the last zoom step; the stand-in keeps no zoom, so there is nothing to undo.
+		/// </summary>
+		public void ZoomOut()
+		{
+		}
 	}
 
 	public class LineChart : AxesChart
@@ -103,7 +268,6 @@ namespace MindFusion.Charting.Wpf
 
 	public class BarChart : AxesChart
 	{
-		public BarType BarType { get; set; }
 	}
 
 	public class PieChart : Chart

@@ -31,6 +31,20 @@ namespace MindFusion.Charting.Wpf
 
 		public Behavior3D Behavior { get; set; }
 
+		public double Scale { get; set; }
+
+		public double RotationAngle { get; set; }
+
+		public Vector3D RotationAxis { get; set; }
+
+		public GridType GridType { get; set; }
+
+		public List<Brush> GridFills { get; set; } = new List<Brush>();
+
+		public List<Brush> GridStrokes { get; set; } = new List<Brush>();
+
+		public Collection<Light> Lights { get; } = new Collection<Light>();
+
 		public Collection<Light> StaticLights { get; } = new Collection<Light>();
 
 		/// <summary>
@@ -51,11 +65,17 @@ namespace MindFusion.Charting.Wpf
 		public double CornerRadius3D { get; set; }
 
 		public RoundCornerType RoundCornerType { get; set; }
+
+		public string XLabelPath { get; set; }
+
+		public string YLabelPath { get; set; }
 	}
 
 	public class PieChart3D : Chart3D
 	{
 		public SliceLayout SliceLayout { get; set; }
+
+		public double StartAngle { get; set; }
 
 		public double CornerRadius3D { get; set; }
 
@@ -136,6 +156,8 @@ namespace MindFusion.Charting.Wpf
 
 		public double TitleRotationAngle { get; set; }
 
+		public Brush TitleStroke { get; set; }
+
 		public LabelType LabelType { get; set; }
 
 		public string LabelFormat { get; set; }
@@ -143,6 +165,8 @@ namespace MindFusion.Charting.Wpf
 		public double LabelFontSize { get; set; }
 
 		public double LabelOffset { get; set; }
+
+		public Brush LabelStroke { get; set; }
 	}
 
 	/// <summary>

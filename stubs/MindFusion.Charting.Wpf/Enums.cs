@@ -272,4 +272,19 @@ namespace MindFusion.Charting.Wpf
 		CurrentPoint,
 		Data
 	}
+
+	public enum Behavior
+	{
+		None,
+		Narrow,
+		Scroll,
+		Zoom
+	}
+
+	public enum ChartEffect
+	{
+		None,
+		Glass,
+		Shadows
+	}
 }

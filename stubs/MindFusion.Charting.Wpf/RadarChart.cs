@@ -10,6 +10,156 @@ namespace MindFusion.Charting.Wpf
 	/// </summary>
 	public class RadarChart : Chart
 	{
+		public static readonly DependencyProperty OuterAxisStrokeProperty = DependencyProperty.Register(
+			"OuterAxisStroke", typeof(Brush), typeof(RadarChart));
+
+		public Brush OuterAxisStroke
+		{
+			get { return (Brush)GetValue(OuterAxisStrokeProperty); }
+			set { SetValue(OuterAxisStrokeProperty, value); }
+		}
+
+		public static readonly DependencyProperty OuterStrokeThicknessProperty = DependencyProperty.Register(
+			"OuterStrokeThickness", typeof(double), typeof(RadarChart), new PropertyMetadata(1.0));
+
+		public double OuterStrokeThickness
+		{
+			get { return (double)GetValue(OuterStrokeThicknessProperty); }
+			set { SetValue(OuterStrokeThicknessProperty, value); }
+		}
+
+		public static readonly DependencyProperty OuterStrokeDashArrayProperty = DependencyProperty.Register(
+			"OuterStrokeDashArray", typeof(DoubleCollection), typeof(RadarChart));
+
+		public DoubleCollection OuterStrokeDashArray
+		{
+			get { return (DoubleCollection)GetValue(OuterStrokeDashArrayProperty); }
+			set { SetValue(OuterStrokeDashArrayProperty, value); }
+		}
+
+		public static readonly DependencyProperty OuterLabelForegroundProperty = DependencyProperty.Register(
+			"OuterLabelForeground", typeof(Brush), typeof(RadarChart));
+
+		public Brush OuterLabelForeground
+		{
+			get { return (Brush)GetValue(OuterLabelForegroundProperty); }
+			set { SetValue(OuterLabelForegroundProperty, value); }
+		}
+
+		public static readonly DependencyProperty OuterLabelBackgroundProperty = DependencyProperty.Register(
+			"OuterLabelBackground", typeof(Brush), typeof(RadarChart));
+
+		public Brush OuterLabelBackground
+		{
+			get { return (Brush)GetValue(OuterLabelBackgroundProperty); }
+			set { SetValue(OuterLabelBackgroundProperty, value); }
+		}
+
+		public static readonly DependencyProperty OuterLabelBorderBrushProperty = DependencyProperty.Register(
+			"OuterLabelBorderBrush", typeof(Brush), typeof(RadarChart));
+
+		public Brush OuterLabelBorderBrush
+		{
+			get { return (Brush)GetValue(OuterLabelBorderBrushProperty); }
+			set { SetValue(OuterLabelBorderBrushProperty, value); }
+		}
+
+		public static readonly DependencyProperty OuterLabelBorderThicknessProperty = DependencyProperty.Register(
+			"OuterLabelBorderThickness", typeof(Thickness), typeof(RadarChart));
+
+		public Thickness OuterLabelBorderThickness
+		{
+			get { return (Thickness)GetValue(OuterLabelBorderThicknessProperty); }
+			set { SetValue(OuterLabelBorderThicknessProperty, value); }
+		}
+
+		public static readonly DependencyProperty InnerAxisStrokeProperty = DependencyProperty.Register(
+			"InnerAxisStroke", typeof(Brush), typeof(RadarChart));
+
+		public Brush InnerAxisStroke
+		{
+			get { return (Brush)GetValue(InnerAxisStrokeProperty); }
+			set { SetValue(InnerAxisStrokeProperty, value); }
+		}
+
+		public static readonly DependencyProperty InnerStrokeThicknessProperty = DependencyProperty.Register(
+			"InnerStrokeThickness", typeof(double), typeof(RadarChart), new PropertyMetadata(1.0));
+
+		public double InnerStrokeThickness
+		{
+			get { return (double)GetValue(InnerStrokeThicknessProperty); }
+			set { SetValue(InnerStrokeThicknessProperty, value); }
+		}
+
+		public static readonly DependencyProperty InnerStrokeDashArrayProperty = DependencyProperty.Register(
+			"InnerStrokeDashArray", typeof(DoubleCollection), typeof(RadarChart));
+
+		public DoubleCollection InnerStrokeDashArray
+		{
+			get { return (DoubleCollection)GetValue(InnerStrokeDashArrayProperty); }
+			set { SetValue(InnerStrokeDashArrayProperty, value); }
+		}
+
+		public static readonly DependencyProperty InnerLabelForegroundProperty = DependencyProperty.Register(
+			"InnerLabelForeground", typeof(Brush), typeof(RadarChart));
+
+		public Brush InnerLabelForeground
+		{
+			get { return (Brush)GetValue(InnerLabelForegroundProperty); }
+			set { SetValue(InnerLabelForegroundProperty, value); }
+		}
+
+		public static readonly DependencyProperty InnerLabelBackgroundProperty = DependencyProperty.Register(
+			"InnerLabelBackground", typeof(Brush), typeof(RadarChart));
+
+		public Brush InnerLabelBackground
+		{
+			get { return (Brush)GetValue(InnerLabelBackgroundProperty); }
+			set { SetValue(InnerLabelBackgroundProperty, value); }
+		}
+
+		public static readonly DependencyProperty InnerLabelBorderBrushProperty = DependencyProperty.Register(
+			"InnerLabelBorderBrush", typeof(Brush), typeof(RadarChart));
+
+		public Brush InnerLabelBorderBrush
+		{
+			get { return (Brush)GetValue(InnerLabelBorderBrushProperty); }
+			set { SetValue(InnerLabelBorderBrushProperty, value); }
+		}
+
+		public static readonly DependencyProperty InnerLabelBorderThicknessProperty = DependencyProperty.Register(
+			"InnerLabelBorderThickness", typeof(Thickness), typeof(RadarChart));
+
+		public Thickness InnerLabelBorderThickness
+		{
+			get { return (Thickness)GetValue(InnerLabelBorderThicknessProperty); }
+			set { SetValue(InnerLabelBorderThicknessProperty, value); }
+		}
+
+		public static readonly DependencyProperty SectionBrushesProperty = DependencyProperty.Register(
+			"SectionBrushes", typeof(List<Brush>), typeof(RadarChart));
+
+		public List<Brush> SectionBrushes
+		{
+			get { return (List<Brush>)GetValue(SectionBrushesProperty); }
+			set { SetValue(SectionBrushesProperty, value); }
+		}
+
+		public static readonly DependencyProperty SectionStrokesProperty = DependencyProperty.Register(
+			"SectionStrokes", typeof(List<Brush>), typeof(RadarChart));
+
+		public List<Brush> SectionStrokes
+		{
+			get { return (List<Brush>)GetValue(SectionStrokesProperty); }
+			set { SetValue(SectionStrokesProperty, value); }
+		}
+
+		public RadarChart()
+		{
+			SectionBrushes = new List<Brush>();
+			SectionStrokes = new List<Brush>();
+		}
+
 		public RadarType RadarType { get; set; }
 
 		public double MinValue { get; set; } = double.NaN;
@@ -22,8 +172,6 @@ namespace MindFusion.Charting.Wpf
 
 		public double StartAngle { get; set; }
 
-		public Thickness TitleMargin { get; set; }
-
 		public double InnerLabelAngle { get; set; }
 
 		public double InnerLabelOffset { get; set; }
@@ -34,39 +182,42 @@ namespace MindFusion.Charting.Wpf
 
 		public IList<string> InnerLabels { get; set; }
 
-		public Brush InnerLabelBackground { get; set; }
-
-		public Brush InnerLabelBorderBrush { get; set; }
-
-		public Thickness InnerLabelBorderThickness { get; set; }
-
-		public Brush InnerLabelForeground { get; set; }
-
 		public double OuterLabelOffset { get; set; }
 
 		public LabelType OuterLabelType { get; set; }
 
 		public IList<string> OuterLabels { get; set; }
-
-		public Brush OuterLabelBackground { get; set; }
-
-		public Brush OuterLabelBorderBrush { get; set; }
-
-		public Thickness OuterLabelBorderThickness { get; set; }
-
-		public Brush OuterLabelForeground { get; set; }
-
-		public List<Brush> SectionBrushes { get; set; } = new List<Brush>();
-
-		public List<Brush> SectionStrokes { get; set; } = new List<Brush>();
-
-		public Brush InnerAxisStroke { get; set; }
-
-		public Brush OuterAxisStroke { get; set; }
 	}
 
 	public class RadarSeries : ChartSeries
 	{
+		public static readonly DependencyProperty RadarScatterFillsSourceProperty = DependencyProperty.Register(
+			"RadarScatterFillsSource", typeof(BrushCollection), typeof(RadarSeries));
+
+		public BrushCollection RadarScatterFillsSource
+		{
+			get { return (BrushCollection)GetValue(RadarScatterFillsSourceProperty); }
+			set { SetValue(RadarScatterFillsSourceProperty, value); }
+		}
+
+		public static readonly DependencyProperty RadarScatterStrokesSourceProperty = DependencyProperty.Register(
+			"RadarScatterStrokesSource", typeof(BrushCollection), typeof(RadarSeries));
+
+		public BrushCollection RadarScatterStrokesSource
+		{
+			get { return (BrushCollection)GetValue(RadarScatterStrokesSourceProperty); }
+			set { SetValue(RadarScatterStrokesSourceProperty, value); }
+		}
+
+		public static readonly DependencyProperty RadarScatterStrokeThicknessProperty = DependencyProperty.Register(
+			"RadarScatterStrokeThickness", typeof(double), typeof(RadarSeries), new PropertyMetadata(1.0));
+
+		public double RadarScatterStrokeThickness
+		{
+			get { return (double)GetValue(RadarScatterStrokeThicknessProperty); }
+			set { SetValue(RadarScatterStrokeThicknessProperty, value); }
+		}
+
 		public DoubleCollection Data { get; set; } = new DoubleCollection();
 
 		public DoubleCollection Angles { get; set; }
@@ -76,10 +227,6 @@ namespace MindFusion.Charting.Wpf
 		public LabelType LabelType { get; set; }
 
 		public double LabelOffset { get; set; }
-
-		public Brush LabelBackground { get; set; }
-
-		public Brush LabelBorderBrush { get; set; }
 
 		public RadarStyle RadarStyle { get; set; }
 
