@@ -185,6 +185,8 @@ namespace MindFusion.Charting.Wpf
 
 		public VerticalAlignment VertLabelAlignment { get; set; }
 
+		public Style Style { get; set; }
+
 		public object Tag { get; set; }
 	}
 

@@ -50,13 +50,15 @@ namespace MindFusion.Charting.Wpf
 
 			foreach (DependencyProperty property in ControlProperties.Concat(chartProperties))
 			{
-				if (chart.ReadLocalValue(property) == DependencyProperty.UnsetValue)
+				// XamlWriter cannot write generic types, so generic lists stay out of the theme.
+				object value = chart.GetValue(property);
+				if (chart.ReadLocalValue(property) == DependencyProperty.UnsetValue || (value != null && value.GetType().IsGenericType))
 					continue;
 
 				Setter old = ThemeStyle.Setters.OfType<Setter>().FirstOrDefault(s => s.Property == property);
 				if (old != null)
 					ThemeStyle.Setters.Remove(old);
-				ThemeStyle.Setters.Add(new Setter(property, chart.GetValue(property)));
+				ThemeStyle.Setters.Add(new Setter(property, value));
 			}
 		}
 

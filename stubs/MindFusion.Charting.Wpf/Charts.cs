@@ -212,9 +212,11 @@ namespace MindFusion.Charting.Wpf
 			GridStrokes = new List<Brush>();
 		}
 
+#pragma warning disable CS0067 // the stand-in draws nothing, so nothing raises these
 		public event PropertyChangedEventHandler AppearanceChanged;
 
 		public event EventHandler DataChanged;
+#pragma warning restore CS0067
 
 		public AxesCollection XAxes { get; } = new AxesCollection();
 

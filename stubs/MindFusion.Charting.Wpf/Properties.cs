@@ -12,3 +12,13 @@ namespace MindFusion.Charting
 	{
 	}
 }
+
+namespace MindFusion.Charting.Themes
+{
+	/// <summary>
+	/// Holds the namespace that the samples import.
+	/// </summary>
+	internal static class NamespaceDoc
+	{
+	}
+}

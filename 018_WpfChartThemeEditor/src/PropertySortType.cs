@@ -1,0 +1,11 @@
+namespace WpfChartThemeEditor
+{
+    /// <summary>
+    /// How the property grid orders its rows.
+    /// </summary>
+    public enum PropertySortType
+    {
+        ByCategory,
+        Alphabetically
+    }
+}
