@@ -90,6 +90,7 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.ResourceTable
             _calendar.ItemContacts.Add(contact8);
             _calendar.ItemContacts.Add(contact9);
             _calendar.ItemContacts.Add(contact10);
+            foreach (Contact contact in _calendar.ItemContacts) _calendar.Schedule.Contacts.Add(contact);
 
 			// One variable is reused for every job. Each job needs a fresh Appointment before its
 			// fields are set, or the item already in the schedule would be changed instead.

@@ -1,0 +1,171 @@
+// Plain stand-in for the vendor assembly MindFusion.Scheduling.Wpf that the samples reference.
+namespace MindFusion.Scheduling
+{
+	using System;
+	using System.Xml;
+
+	/// <summary>
+	/// A schedule item: its time, texts, contacts, resources and flags.
+	/// </summary>
+	public abstract class Item : ICloneable
+	{
+		public string HeaderText { get; set; }
+
+		public string DescriptionText { get; set; }
+
+		public DateTime StartTime { get; set; }
+
+		public DateTime EndTime { get; set; }
+
+		public bool AllDayEvent { get; set; }
+
+		public int Priority { get; set; }
+
+		public bool Locked { get; set; }
+
+		public bool Visible { get; set; } = true;
+
+		public bool AllowMove { get; set; } = true;
+
+		public bool AllowChangeStart { get; set; } = true;
+
+		public bool AllowChangeEnd { get; set; } = true;
+
+		public object Tag { get; set; }
+
+		public Location Location { get; set; }
+
+		public Reminder Reminder { get; set; }
+
+		public Task Task { get; set; }
+
+		public Recurrence Recurrence { get; set; }
+
+		public ContactCollection Contacts { get; private set; } = new ContactCollection();
+
+		public ResourceCollection Resources { get; private set; } = new ResourceCollection();
+
+		/// <summary>
+		/// Writes the item's values under its XML element.
+		/// </summary>
+		public virtual void SaveTo(XmlElement element, XmlSerializationContext context)
+		{
+			context.WriteString(HeaderText, "headerText", element);
+			context.WriteString(DescriptionText, "descriptionText", element);
+			context.WriteDateTime(StartTime, "startTime", element);
+			context.WriteDateTime(EndTime, "endTime", element);
+			context.WriteBool(AllDayEvent, "allDayEvent", element);
+			context.WriteBool(Locked, "locked", element);
+			context.WriteBool(Visible, "visible", element);
+			context.WriteString(Priority.ToString(System.Globalization.CultureInfo.InvariantCulture), "priority", element);
+		}
+
+		/// <summary>
+		/// Reads the values that SaveTo wrote.
+		/// </summary>
+		public virtual void LoadFrom(XmlElement element, XmlSerializationContext context)
+		{
+			HeaderText = context.ReadString("headerText", element);
+			DescriptionText = context.ReadString("descriptionText", element);
+			StartTime = context.ReadDateTime("startTime", element);
+			EndTime = context.ReadDateTime("endTime", element);
+			AllDayEvent = context.ReadBool("allDayEvent", element);
+			Locked = context.ReadBool("locked", element);
+			Visible = context.ReadBool("visible", element);
+			Priority = int.Parse(context.ReadString("priority", element), System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Copies the values an occurrence takes from the recurrence's master item.
+		/// </summary>
+		protected virtual void CopyOccurrence(Item master)
+		{
+			HeaderText = master.HeaderText;
+			DescriptionText = master.DescriptionText;
+			AllDayEvent = master.AllDayEvent;
+			Priority = master.Priority;
+			Location = master.Location;
+			Reminder = master.Reminder;
+		}
+
+		/// <summary>
+		/// Returns a copy of the item with its own contact and resource lists.
+		/// </summary>
+		public virtual object Clone()
+		{
+			Item copy = (Item)MemberwiseClone();
+			copy.Contacts = new ContactCollection();
+			copy.Resources = new ResourceCollection();
+			foreach (Contact contact in Contacts)
+				copy.Contacts.Add(contact);
+			foreach (Resource resource in Resources)
+				copy.Resources.Add(resource);
+			return copy;
+		}
+	}
+
+	public class Appointment : Item
+	{
+	}
+
+	/// <summary>
+	/// A to-do item.
+	/// </summary>
+	public class Task : Item
+	{
+	}
+
+	/// <summary>
+	/// Something an item uses or is assigned to.
+	/// </summary>
+	public class Resource
+	{
+		public string Id { get; set; }
+
+		public string Name { get; set; }
+	}
+
+	/// <summary>
+	/// A person an item is assigned to.
+	/// </summary>
+	public class Contact : Resource
+	{
+		public string FirstName { get; set; }
+
+		public string LastName { get; set; }
+	}
+
+	/// <summary>
+	/// A place an item happens at.
+	/// </summary>
+	public class Location : Resource
+	{
+	}
+
+	/// <summary>
+	/// A reminder of an item.
+	/// </summary>
+	public class Reminder
+	{
+	}
+
+	/// <summary>
+	/// The rule by which an item repeats.
+	/// </summary>
+	public class Recurrence
+	{
+		/// <summary>
+		/// Marks an occurrence as changed from the master item.
+		/// </summary>
+		public void MarkException(Item item, bool deleted)
+		{
+		}
+	}
+
+	public enum TimeUnit
+	{
+		Second,
+		Hour,
+		Day
+	}
+}
