@@ -36,6 +36,18 @@ namespace MindFusion.Scheduling.Wpf
 		public event ScrollEventHandler VScroll;
 
 		public event EventHandler<CellPresenterEventArgs> CellPresenterCreated;
+
+		public event EventHandler<CellPresenterCreatingEventArgs> CellPresenterCreating;
+
+		public event EventHandler<ItemConfirmEventArgs> ItemCreating;
+
+		public event EventHandler<ItemEventArgs> ItemCreated;
+
+		public event EventHandler<ItemConfirmEventArgs> ItemStartModifying;
+
+		public event EventHandler<QueryHeaderTextEventArgs> QueryHeaderText;
+
+		public event EventHandler VisibleDateChanged;
 #pragma warning restore CS0067
 
 		public event EventHandler Rebuilt;
@@ -43,6 +55,12 @@ namespace MindFusion.Scheduling.Wpf
 		public Schedule Schedule { get; set; } = new Schedule();
 
 		public CalendarView CurrentView { get; set; }
+
+		public ThemeType Theme { get; set; }
+
+		public bool AllowInplaceCreate { get; set; } = true;
+
+		public bool AllowInplaceEdit { get; set; } = true;
 
 		public GroupType GroupType { get; set; }
 
@@ -65,6 +83,12 @@ namespace MindFusion.Scheduling.Wpf
 		public ResourceViewSettings ResourceViewSettings { get; } = new ResourceViewSettings();
 
 		public ListViewSettings ListViewSettings { get; } = new ListViewSettings();
+
+		public WeekRangeSettings WeekRangeSettings { get; } = new WeekRangeSettings();
+
+		public MonthSettings MonthSettings { get; } = new MonthSettings();
+
+		public MonthRangeSettings MonthRangeSettings { get; } = new MonthRangeSettings();
 
 		/// <summary>
 		/// Ends a drag that a mouse press began.
@@ -115,6 +139,8 @@ namespace MindFusion.Scheduling.Wpf
 	public class TimetableSettings
 	{
 		public Collection<DateTime> Dates { get; } = new Collection<DateTime>();
+
+		public double SubHeaderSize { get; set; }
 	}
 
 	/// <summary>
@@ -140,11 +166,101 @@ namespace MindFusion.Scheduling.Wpf
 	}
 
 	/// <summary>
+	/// The settings of the week range view.
+	/// </summary>
+	public class WeekRangeSettings
+	{
+		public CellSettings CellSettings { get; } = new CellSettings();
+
+		public CalendarStyle SelectedElementsStyle { get; } = new CalendarStyle();
+
+		public CalendarStyle SelectedElementsHeaderStyle { get; } = new CalendarStyle();
+
+		public CalendarStyle WeekHeaderStyle { get; } = new CalendarStyle();
+
+		public CalendarStyle SubHeaderStyle { get; } = new CalendarStyle();
+
+		public bool GroupWeekends { get; set; } = true;
+
+		public double TimePeriodHeaderHeight { get; set; }
+
+		public MonthWeekHeaderStyle WeekHeaderPosition { get; set; }
+
+		public bool RotateWeekHeaderTexts { get; set; }
+
+		public double WeekNumbersHeaderWidth { get; set; }
+	}
+
+	/// <summary>
+	/// The settings of the month view.
+	/// </summary>
+	public class MonthSettings
+	{
+		public CellSettings DaySettings { get; set; } = new CellSettings();
+
+		public CalendarStyle CalendarStyle { get; set; } = new CalendarStyle();
+
+		public CalendarStyle HeaderStyle { get; set; } = new CalendarStyle();
+
+		public CalendarStyle SubHeaderStyle { get; } = new CalendarStyle();
+
+		public CalendarStyle PaddingDaysStyle { get; } = new CalendarStyle();
+
+		public CalendarStyle PaddingDaysHeaderStyle { get; } = new CalendarStyle();
+
+		public CalendarStyle SelectedElementsHeaderStyle { get; } = new CalendarStyle();
+
+		public MonthHeaderStyles HeaderStyles { get; set; }
+
+		public MonthWeekHeaderStyle WeekHeaderStyle { get; set; }
+	}
+
+	/// <summary>
+	/// The settings of the month range view.
+	/// </summary>
+	public class MonthRangeSettings
+	{
+		public int NumberOfMonths { get; set; }
+
+		public int MonthsPerRow { get; set; }
+
+		public int VisibleRows { get; set; }
+
+		public Thickness MonthSpacing { get; set; }
+
+		public CalendarStyle HeaderStyle { get; } = new CalendarStyle();
+	}
+
+	/// <summary>
+	/// The settings of the cells of a view.
+	/// </summary>
+	public class CellSettings
+	{
+		public CalendarStyle CalendarStyle { get; } = new CalendarStyle();
+
+		public CalendarStyle HeaderStyle { get; } = new CalendarStyle();
+
+		public double HeaderSize { get; set; }
+
+		public string FirstDayOfMonthFormat { get; set; }
+	}
+
+	/// <summary>
 	/// The appearance of a calendar element.
 	/// </summary>
 	public class CalendarStyle
 	{
-		public System.Windows.Media.Brush Background { get; set; }
+		public System.Windows.Media.Brush Background { get; set; } = System.Windows.Media.Brushes.White;
+
+		public System.Windows.Media.Brush BorderBrush { get; set; }
+
+		public Thickness BorderThickness { get; set; }
+
+		public Thickness Margin { get; set; }
+
+		public Thickness ContentMargin { get; set; }
+
+		public Visibility Visibility { get; set; }
 
 		public System.Windows.Media.Brush Foreground { get; set; } = System.Windows.Media.Brushes.Black;
 
@@ -191,16 +307,40 @@ namespace MindFusion.Scheduling.Wpf
 		public System.Windows.Input.MouseButtonState LeftButton { get; set; }
 	}
 
-	/// <summary>
-	/// The element that draws a calendar cell.
-	/// </summary>
-	public class CellPresenter : Control
-	{
-	}
-
 	public class CellPresenterEventArgs : EventArgs
 	{
 		public CellPresenter CellPresenter { get; set; }
+	}
+
+	/// <summary>
+	/// Lets the handler supply the presenter of a new cell.
+	/// </summary>
+	public class CellPresenterCreatingEventArgs : EventArgs
+	{
+		public CellPresenter CellPresenter { get; set; }
+	}
+
+	public class ItemEventArgs : EventArgs
+	{
+		public Item Item { get; set; }
+	}
+
+	/// <summary>
+	/// Lets the handler refuse an action on an item.
+	/// </summary>
+	public class ItemConfirmEventArgs : ItemEventArgs
+	{
+		public bool Confirm { get; set; } = true;
+	}
+
+	/// <summary>
+	/// Lets the handler supply the text of a header.
+	/// </summary>
+	public class QueryHeaderTextEventArgs : EventArgs
+	{
+		public DateTime Date { get; set; }
+
+		public string Text { get; set; }
 	}
 
 	public enum CalendarView
@@ -209,6 +349,23 @@ namespace MindFusion.Scheduling.Wpf
 		ResourceView,
 		ListView,
 		Month
+	}
+
+	public enum ThemeType
+	{
+		Light,
+		Silver,
+		Blue
+	}
+
+	public enum MonthHeaderStyles
+	{
+		None
+	}
+
+	public enum MonthWeekHeaderStyle
+	{
+		Left
 	}
 
 	public enum GroupType

@@ -2,13 +2,16 @@
 namespace MindFusion.Scheduling
 {
 	using System;
+	using System.ComponentModel;
 	using System.Xml;
 
 	/// <summary>
 	/// A schedule item: its time, texts, contacts, resources and flags.
 	/// </summary>
-	public abstract class Item : ICloneable
+	public abstract class Item : ICloneable, INotifyPropertyChanged
 	{
+		public event PropertyChangedEventHandler PropertyChanged;
+
 		public string HeaderText { get; set; }
 
 		public string DescriptionText { get; set; }
@@ -44,6 +47,20 @@ namespace MindFusion.Scheduling
 		public ContactCollection Contacts { get; private set; } = new ContactCollection();
 
 		public ResourceCollection Resources { get; private set; } = new ResourceCollection();
+
+		public RecurrenceState RecurrenceState { get; internal set; }
+
+		protected void NotifyPropertyChanged(string propertyName)
+		{
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		/// <summary>
+		/// Tells the views that the item changed; the stand-in's views draw nothing to update.
+		/// </summary>
+		protected void OnChanged()
+		{
+		}
 
 		/// <summary>
 		/// Writes the item's values under its XML element.
@@ -167,5 +184,13 @@ namespace MindFusion.Scheduling
 		Second,
 		Hour,
 		Day
+	}
+
+	public enum RecurrenceState
+	{
+		NotRecurring,
+		Master,
+		Occurrence,
+		Exception
 	}
 }
