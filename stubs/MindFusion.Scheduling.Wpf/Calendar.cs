@@ -291,6 +291,8 @@ namespace MindFusion.Scheduling.Wpf
 		public int Clicks { get; set; }
 
 		public System.Windows.Input.MouseButtonState LeftButton { get; set; }
+
+		public System.Windows.Input.MouseButtonState RightButton { get; set; }
 	}
 
 	/// <summary>

@@ -42,13 +42,33 @@ namespace MindFusion.Scheduling
 
 		public Task Task { get; set; }
 
-		public Recurrence Recurrence { get; set; }
+		/// <summary>
+		/// The recurrence of the item; the item becomes the master that its occurrences repeat.
+		/// </summary>
+		public Recurrence Recurrence
+		{
+			get { return recurrence; }
+			set
+			{
+				recurrence = value;
+				RecurrenceState = value == null ? RecurrenceState.NotRecurring : RecurrenceState.Master;
+				if (value != null)
+					value.Master = this;
+			}
+		}
+
+		/// <summary>
+		/// The position of an occurrence among its recurrence's occurrences.
+		/// </summary>
+		public int OccurrenceIndex { get; internal set; }
 
 		public ContactCollection Contacts { get; private set; } = new ContactCollection();
 
 		public ResourceCollection Resources { get; private set; } = new ResourceCollection();
 
 		public RecurrenceState RecurrenceState { get; internal set; }
+
+		private Recurrence recurrence;
 
 		protected void NotifyPropertyChanged(string propertyName)
 		{
@@ -103,6 +123,23 @@ namespace MindFusion.Scheduling
 			Priority = master.Priority;
 			Location = master.Location;
 			Reminder = master.Reminder;
+			foreach (Contact contact in master.Contacts)
+				Contacts.Add(contact);
+			foreach (Resource resource in master.Resources)
+				Resources.Add(resource);
+		}
+
+		/// <summary>
+		/// Makes this item the occurrence at the index of the master's recurrence.
+		/// </summary>
+		internal void BecomeOccurrence(Item master, int index, DateTime start)
+		{
+			recurrence = master.Recurrence;
+			RecurrenceState = RecurrenceState.Occurrence;
+			OccurrenceIndex = index;
+			StartTime = start;
+			EndTime = start + (master.EndTime - master.StartTime);
+			CopyOccurrence(master);
 		}
 
 		/// <summary>
@@ -150,6 +187,8 @@ namespace MindFusion.Scheduling
 		public string FirstName { get; set; }
 
 		public string LastName { get; set; }
+
+		public string Email { get; set; }
 	}
 
 	/// <summary>
@@ -160,23 +199,23 @@ namespace MindFusion.Scheduling
 	}
 
 	/// <summary>
-	/// A reminder of an item.
+	/// A reminder of an item: at a time, or an interval before the item starts.
 	/// </summary>
 	public class Reminder
 	{
+		public string Message { get; set; }
+
+		public ReminderType Type { get; set; }
+
+		public TimeSpan TimeInterval { get; set; }
+
+		public DateTime Time { get; set; }
 	}
 
-	/// <summary>
-	/// The rule by which an item repeats.
-	/// </summary>
-	public class Recurrence
+	public enum ReminderType
 	{
-		/// <summary>
-		/// Marks an occurrence as changed from the master item.
-		/// </summary>
-		public void MarkException(Item item, bool deleted)
-		{
-		}
+		Interval,
+		Time
 	}
 
 	public enum TimeUnit

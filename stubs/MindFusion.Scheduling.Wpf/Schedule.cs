@@ -24,6 +24,19 @@ namespace MindFusion.Scheduling
 
 		public ResourceCollection Resources { get; } = new ResourceCollection();
 
+		public ObservableCollection<Location> Locations { get; } = new ObservableCollection<Location>();
+
+		/// <summary>
+		/// Removes all items, contacts, resources and locations.
+		/// </summary>
+		public void Clear()
+		{
+			Items.Clear();
+			Contacts.Clear();
+			Resources.Clear();
+			Locations.Clear();
+		}
+
 		/// <summary>
 		/// Registers an item class under the name its items are saved with, so that loading
 		/// creates items of that class.

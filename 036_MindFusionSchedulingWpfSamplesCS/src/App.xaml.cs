@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MindFusion.Scheduling.Wpf.Samples.CS.ICalendarFormat
+{
+	public partial class App : Application
+	{
+	}
+}
