@@ -1,0 +1,12 @@
+namespace MindFusion.Reporting.Wpf.Samples.CS.Tutorial5.nwindDataSetTableAdapters
+{
+    // The table adapters of this program: each fills its table from the Northwind data file.
+
+    public class ProductsTableAdapter : nwindTableAdapter<nwindDataSet.ProductsDataTable>
+    {
+    }
+
+    public class CheapProductsTableAdapter : nwindTableAdapter<nwindDataSet.CheapProductsDataTable>
+    {
+    }
+}
