@@ -1,0 +1,12 @@
+namespace MindFusion.Reporting.Wpf.Samples.CS.BarCharts.nwindDataSetTableAdapters
+{
+    // The table adapters of this program: each fills its table from the Northwind data file.
+
+    public class CategoriesTableAdapter : nwindTableAdapter<nwindDataSet.CategoriesDataTable>
+    {
+    }
+
+    public class Sales_by_CategoryTableAdapter : nwindTableAdapter<nwindDataSet.Sales_by_CategoryDataTable>
+    {
+    }
+}
