@@ -188,11 +188,10 @@ namespace MindFusion.DataViews.Wpf.Samples.CS.CustomAppearance
         {
             for (int i = 0; i < count; i++)
             {
-                // Indexes run from 0 to Count-2, so the last activity and last resource get no
-                // allocation here; with five resources, Resource 5 stays empty. Pairs may repeat.
-                // An empty list makes Next throw.
-                IActivityViewModel activity = project.Activities.ElementAt(rnd.Next(0, project.Activities.Count() - 1));
-                IResourceViewModel asset = project.Resources.ElementAt(rnd.Next(0, project.Resources.Count() - 1));
+                // Indexes run from 0 to Count-1, so any activity and any resource can get an
+                // allocation. Pairs may repeat. An empty list makes ElementAt throw.
+                IActivityViewModel activity = project.Activities.ElementAt(rnd.Next(0, project.Activities.Count()));
+                IResourceViewModel asset = project.Resources.ElementAt(rnd.Next(0, project.Resources.Count()));
 
                 project.CreateResourceAllocation(asset, activity);
             }

@@ -142,6 +142,20 @@ namespace MindFusion.DataViews.Wpf.Samples.CS.Tutorial5
 		}
 	}
 
+	class MyActivity
+	{
+		public MyActivity()
+		{
+			Children = new List<MyActivity>();
+		}
+
+		public string Name { get; set; }
+		public DateTime Start { get; set; }
+		public DateTime End { get; set; }
+		public double Progress { get; set; }
+		public List<MyActivity> Children { get; private set; }
+	}
+
 	class MyDependency : IDependency
 	{
 		public DependencyType DependencyType { get; set; }
