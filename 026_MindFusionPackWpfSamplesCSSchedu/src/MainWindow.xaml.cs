@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using System.Windows.Media.Imaging;
 
 using MindFusion.Reporting.Wpf;
 using MindFusion.Scheduling;
@@ -17,6 +18,20 @@ namespace MindFusion.Pack.Wpf.Samples.CS.ScheduleReports
         public MainWindow()
         {
             InitializeComponent();
+
+            // The calendar shows a row for each contact, and the report a section for each.
+            foreach (string name in new[] { "Anna", "Boris", "Clara" })
+            {
+                ExtendedContact contact = new ExtendedContact
+                {
+                    Id = name,
+                    Name = name,
+                    FirstName = name,
+                    Image = new BitmapImage(new Uri("pack://application:,,,/Images/" + name + ".png"))
+                };
+                calendar.ItemContacts.Add(contact);
+                calendar.Schedule.Contacts.Add(contact);
+            }
         }
 
         private void createMenuItem_Click(object sender, RoutedEventArgs e)

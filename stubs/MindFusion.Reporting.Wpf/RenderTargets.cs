@@ -1,6 +1,8 @@
 // Plain stand-in for the vendor assembly MindFusion.Reporting.Wpf that the samples reference.
 namespace MindFusion.Reporting.Wpf
 {
+	using System.Windows;
+	using System.Windows.Controls;
 	using System.Windows.Documents;
 
 	/// <summary>
@@ -22,6 +24,28 @@ namespace MindFusion.Reporting.Wpf
 		internal override void Render(ReportLayout layout)
 		{
 			Document = new FixedDocument();
+		}
+	}
+
+	/// <summary>
+	/// Prints a report; Preview lays it out on letter-size pages and shows them in a window.
+	/// </summary>
+	public class ReportPrinter
+	{
+		private readonly Report report;
+
+		public ReportPrinter(Report report)
+		{
+			this.report = report;
+		}
+
+		public string PreviewWindowTitle { get; set; }
+
+		public void Preview()
+		{
+			FixedDocumentRenderTarget target = new FixedDocumentRenderTarget();
+			report.Layout(new Size(816, 1056), new Thickness(48), PageOrientation.Portrait).RenderAllPages(target);
+			new Window { Title = PreviewWindowTitle, Content = new DocumentViewer { Document = target.Document } }.ShowDialog();
 		}
 	}
 }

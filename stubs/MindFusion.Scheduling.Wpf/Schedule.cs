@@ -38,6 +38,17 @@ namespace MindFusion.Scheduling
 		}
 
 		/// <summary>
+		/// Gets the items that overlap the time range and have the contact among their contacts.
+		/// </summary>
+		public ItemCollection GetAllItems(DateTime from, DateTime to, Contact contact)
+		{
+			ItemCollection items = new ItemCollection();
+			foreach (Item item in Items.Where(i => i.StartTime < to && i.EndTime > from && i.Contacts.Contains(contact)))
+				items.Add(item);
+			return items;
+		}
+
+		/// <summary>
 		/// Registers an item class under the name its items are saved with, so that loading
 		/// creates items of that class.
 		/// </summary>
