@@ -305,7 +305,7 @@ namespace MindFusion.DataViews.Wpf
 			object item = Activator.CreateInstance(activityType);
 			ActivityViewModel parentModel = parent as ActivityViewModel;
 			(parentModel?.Children ?? activities).Add(item);
-			ActivityViewModel model = activityModels[AddActivity(item, parentModel)];
+			ActivityViewModel model = AddActivity(item, parentModel);
 			ItemAdded?.Invoke(this, new ItemAddedEventArgs(model));
 			return model;
 		}
@@ -355,14 +355,13 @@ namespace MindFusion.DataViews.Wpf
 			return model;
 		}
 
-		private int AddActivity(object item, ActivityViewModel parent)
+		private ActivityViewModel AddActivity(object item, ActivityViewModel parent)
 		{
 			ActivityViewModel model = new ActivityViewModel(item, parent);
 			activityModels.Add(model);
-			int index = activityModels.Count - 1;
 			foreach (object child in (IEnumerable)model.Children ?? new object[0])
 				AddActivity(child, model);
-			return index;
+			return model;
 		}
 	}
 
