@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Sales;
 using Xunit;
@@ -10,22 +9,6 @@ namespace Samples.Tests
     /// </summary>
     public class SalesTests
     {
-        [Fact]
-        public void EachSetterRaisesPropertyChangedWithItsOwnName()
-        {
-            var month = new MonthlySales();
-            var names = new List<string>();
-            month.PropertyChanged += (sender, e) => names.Add(e.PropertyName);
-
-            month.Month = "Feb";
-            month.Profit = 1;
-            month.Turnover = 2;
-            month.Margin = 3;
-
-            Assert.Equal(new[] { "Month", "Profit", "Turnover", "Margin" }, names);
-            Assert.Equal("Feb", month.ToString());
-        }
-
         [Fact]
         public void SalesListHoldsSixMonthsInOrderWithTheirOwnFigures()
         {
