@@ -143,7 +143,8 @@ namespace MindFusion.DataViews.Wpf.Charting
 			DataContext = project;
 			foreach (object model in project.Activities.Cast<object>().Concat(project.Dependencies))
 				CreatePresenter(model);
-			project.ItemAdded += (s, e) => CreatePresenter(e.Model);
+			// As a laid-out chart would, an added item gets its presenter once the creating call has returned.
+			project.ItemAdded += (s, e) => Dispatcher.BeginInvoke(new Action(() => CreatePresenter(e.Model)));
 			return project;
 		}
 

@@ -210,7 +210,9 @@ namespace MindFusion.Reporting.Wpf.Export
 		{
 			const string main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
 			const string relationships = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
-			using (Package package = Package.Open(stream, FileMode.Create))
+			// The package is built in memory, as it is read and written while it is made; the stream may be write-only.
+			MemoryStream buffer = new MemoryStream();
+			using (Package package = Package.Open(buffer, FileMode.Create))
 			{
 				PackagePart workbook = AddPart(package, "/xl/workbook.xml", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml",
 					"<workbook xmlns=\"" + main + "\" xmlns:r=\"" + relationships + "\"><sheets><sheet name=\"Report\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
@@ -219,6 +221,8 @@ namespace MindFusion.Reporting.Wpf.Export
 					"<worksheet xmlns=\"" + main + "\"><sheetData/></worksheet>");
 				workbook.CreateRelationship(sheet.Uri, TargetMode.Internal, relationships + "/worksheet", "rId1");
 			}
+			byte[] bytes = buffer.ToArray();
+			stream.Write(bytes, 0, bytes.Length);
 		}
 
 		private static PackagePart AddPart(Package package, string uri, string contentType, string xml)
