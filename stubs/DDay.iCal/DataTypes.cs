@@ -144,6 +144,9 @@ namespace DDay.iCal.DataTypes
 	{
 		public enum FrequencyType
 		{
+			Secondly,
+			Minutely,
+			Hourly,
 			Daily,
 			Weekly,
 			Monthly,

@@ -283,6 +283,12 @@ namespace DDay.iCal.Serialization.iCalendar
 				}
 				else if (line.Name == "END" && line.Value.Equals("VEVENT", StringComparison.OrdinalIgnoreCase) && ievent != null)
 				{
+					// RFC 5545: with no DTEND the event ends DURATION after its start; with neither, a DATE
+					// start lasts the day and a DATE-TIME start ends as it starts.
+					Property duration;
+					if (ievent.End == null && ievent.DTStart != null)
+						ievent.End = new Date_Time(ievent.DTStart.Value + (ievent.Properties.TryGetValue("DURATION", out duration)
+							? Duration.Parse(duration.Value).Value : TimeSpan.FromDays(ievent.IsAllDay ? 1 : 0)));
 					calendar.UniqueComponents.Add(ievent);
 					ievent = null;
 				}

@@ -12,17 +12,49 @@ namespace MindFusion.Scheduling
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		public string HeaderText { get; set; }
+		public string HeaderText
+		{
+			get { return headerText; }
+			set { Change(ref headerText, value); }
+		}
 
-		public string DescriptionText { get; set; }
+		public string DescriptionText
+		{
+			get { return descriptionText; }
+			set { Change(ref descriptionText, value); }
+		}
 
-		public DateTime StartTime { get; set; }
+		public DateTime StartTime
+		{
+			get { return startTime; }
+			set { Change(ref startTime, value); }
+		}
 
-		public DateTime EndTime { get; set; }
+		public DateTime EndTime
+		{
+			get { return endTime; }
+			set { Change(ref endTime, value); }
+		}
 
-		public bool AllDayEvent { get; set; }
+		/// <summary>
+		/// The length of the item.
+		/// </summary>
+		public TimeSpan Duration
+		{
+			get { return EndTime - StartTime; }
+		}
 
-		public int Priority { get; set; }
+		public bool AllDayEvent
+		{
+			get { return allDayEvent; }
+			set { Change(ref allDayEvent, value); }
+		}
+
+		public int Priority
+		{
+			get { return priority; }
+			set { Change(ref priority, value); }
+		}
 
 		public bool Locked { get; set; }
 
@@ -36,9 +68,17 @@ namespace MindFusion.Scheduling
 
 		public object Tag { get; set; }
 
-		public Location Location { get; set; }
+		public Location Location
+		{
+			get { return location; }
+			set { Change(ref location, value); }
+		}
 
-		public Reminder Reminder { get; set; }
+		public Reminder Reminder
+		{
+			get { return reminder; }
+			set { Change(ref reminder, value); }
+		}
 
 		public Task Task { get; set; }
 
@@ -69,6 +109,24 @@ namespace MindFusion.Scheduling
 		public RecurrenceState RecurrenceState { get; internal set; }
 
 		private Recurrence recurrence;
+		private string headerText, descriptionText;
+		private DateTime startTime, endTime;
+		private bool allDayEvent;
+		private int priority;
+		private Location location;
+		private Reminder reminder;
+		private bool filling;
+
+		/// <summary>
+		/// Sets a value; a changed occurrence becomes an exception of its recurrence, unless it is
+		/// being filled from its master.
+		/// </summary>
+		private void Change<T>(ref T field, T value)
+		{
+			field = value;
+			if (RecurrenceState == RecurrenceState.Occurrence && !filling)
+				recurrence.MarkException(this, false);
+		}
 
 		protected void NotifyPropertyChanged(string propertyName)
 		{
@@ -137,9 +195,11 @@ namespace MindFusion.Scheduling
 			recurrence = master.Recurrence;
 			RecurrenceState = RecurrenceState.Occurrence;
 			OccurrenceIndex = index;
+			filling = true;
 			StartTime = start;
-			EndTime = start + (master.EndTime - master.StartTime);
+			EndTime = start + master.Duration;
 			CopyOccurrence(master);
+			filling = false;
 		}
 
 		/// <summary>

@@ -61,7 +61,7 @@ namespace MindFusion.Scheduling
 		{
 			ItemCollection items = new ItemCollection();
 			int index = 0;
-			foreach (DateTime start in Starts(to))
+			foreach (DateTime start in Starts(to).TakeWhile(s => s <= to))
 			{
 				if (start >= from)
 				{
@@ -142,7 +142,9 @@ namespace MindFusion.Scheduling
 					return (day - first).Days % Math.Max(Days, 1) == 0;
 				case RecurrencePattern.Weekly:
 					int week = (day - first.AddDays(-(int)first.DayOfWeek)).Days / 7;
-					return week % Math.Max(Weeks, 1) == 0 && (DaysOfWeek & (DaysOfWeek)(1 << (int)day.DayOfWeek)) != 0;
+					// A weekly rule with no days set repeats on the day of the week that it starts on.
+					DaysOfWeek days = DaysOfWeek == DaysOfWeek.None ? (DaysOfWeek)(1 << (int)first.DayOfWeek) : DaysOfWeek;
+					return week % Math.Max(Weeks, 1) == 0 && (days & (DaysOfWeek)(1 << (int)day.DayOfWeek)) != 0;
 				case RecurrencePattern.Monthly:
 					int months = (day.Year - first.Year) * 12 + day.Month - first.Month;
 					if (months % Math.Max(Months, 1) != 0)
