@@ -53,6 +53,8 @@ namespace MindFusion.Diagramming.Wpf
 
 		public Diagram()
 		{
+			// A transparent background makes a click on an empty part of the diagram reach the view.
+			Background = System.Windows.Media.Brushes.Transparent;
 			Factory = new Factory(this);
 		}
 
