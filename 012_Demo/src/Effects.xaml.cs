@@ -250,6 +250,7 @@ namespace Demo
 			barChart.UpdateChart();
 			lineChart.UpdateChart();
 			pieChart.UpdateChart();
+			radarChart.UpdateChart();
 		}
 
 		private void blurSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
@@ -267,6 +268,7 @@ namespace Demo
 			barChart.UpdateChart();
 			lineChart.UpdateChart();
 			pieChart.UpdateChart();
+			radarChart.UpdateChart();
 		}
 
 		internal void Border_SizeChanged(object sender, SizeChangedEventArgs e)

@@ -183,11 +183,8 @@ namespace Demo
 
 			foreach (string name in names)
 			{
-				string thname = FindTheme (name);
-				if (thname != null)
-				{
-					list.Add (thname);
-				}
+				// A missing file stays in the list as null, so every theme keeps its slot.
+				list.Add (FindTheme (name));
 			}
 
 			// SelectedIndex="0" in XAML raises this handler during InitializeComponent, before the
@@ -212,11 +209,10 @@ namespace Demo
 					ch.Apply (this.pieChart);
 					ch.Apply (this.radarChart);
 				}
-				else
+				else if (list [cbThemes.SelectedIndex - 1] != null)
 				{
-					// Combo items 1 to 6 map onto the names array in order, so this index holds
-					// only when every theme file was found. A missing file is skipped from the
-					// list and shifts every later theme down one slot.
+					// Combo items 1 to 6 map onto the names array in order; a theme whose file
+					// was not found is not applied.
 					this.barChart.LoadTheme (list [cbThemes.SelectedIndex - 1]);
 					this.lineChart.LoadTheme (list [cbThemes.SelectedIndex - 1]);
 					this.pieChart.LoadTheme (list [cbThemes.SelectedIndex - 1]);

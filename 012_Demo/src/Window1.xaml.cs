@@ -226,12 +226,6 @@ namespace Demo
             {
                 Border border = sender as Border;
 
-                // Tag marks a user control whose border has already been sized once; later size
-                // changes of that border are skipped. The check comes before the sizing and the
-                // Tag is set after it, so the first call always sizes the background.
-                if (border.Parent is UserControl && (border.Parent as UserControl).Tag != null)
-                    return;
-
                 // A background that is already a VisualBrush is kept and only resized; its Visual
                 // must be a FrameworkElement for the sizing below.
                 if (border.Background == null || !(border.Background is VisualBrush))
@@ -245,10 +239,6 @@ namespace Demo
                 // size on every change.
                 element.Width = border.ActualWidth;
                 element.Height = border.ActualHeight;
-
-                if (border.Parent is UserControl)
-                    (border.Parent as UserControl).Tag = border;
-
             }
             if (sender is Button)
             {

@@ -206,7 +206,7 @@ namespace Demo
             lineChart1.XAxes[0].Title = "";
 
             lineChart1.XAxes[0].Tick = 5;
-            lineChart1.XAxes[0].Title = "2011";
+            lineChart1.XAxes[0].Title = startDate.Year.ToString();
 
             lineChart1.YAxes[0].Title = "(inches)";
 

@@ -167,8 +167,8 @@ namespace Demo
 
 				barChart3D1.XAxisSettings.LabelType = LabelType.AutoScale;
 				barChart3D1.YAxisSettings.LabelType = LabelType.DataLabel;
-				barChart3D1.XAxisSettings.Interval = 1;
-				barChart3D1.XAxisSettings.Title = "";
+				barChart3D1.YAxisSettings.Interval = 1;
+				barChart3D1.YAxisSettings.Title = "";
 			}
 			else
 			{

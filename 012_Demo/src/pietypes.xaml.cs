@@ -112,28 +112,28 @@ namespace Demo
 
 		private void SetDetachedSlicesList()
 		{
-			// Edits the series' own collection in place. The entry of an unchecked slice is not
-			// reset and keeps whatever value it held before.
+			// Edits the series' own collection in place. The entry of an unchecked slice is reset
+			// to zero.
 			DoubleCollection detachedCollection =
 				(pieChart1.Series[0] as PieSeries).DetachedSlicesList;
 
-			if (sliceIndex1.IsChecked.GetValueOrDefault())
-				detachedCollection[0] = slider.Value;
+			detachedCollection[0] =
+				sliceIndex1.IsChecked.GetValueOrDefault() ? slider.Value : 0;
 
-			if (sliceIndex2.IsChecked.GetValueOrDefault())
-				detachedCollection[1] = slider.Value;
+			detachedCollection[1] =
+				sliceIndex2.IsChecked.GetValueOrDefault() ? slider.Value : 0;
 
-			if (sliceIndex3.IsChecked.GetValueOrDefault())
-				detachedCollection[2] = slider.Value;
+			detachedCollection[2] =
+				sliceIndex3.IsChecked.GetValueOrDefault() ? slider.Value : 0;
 
-			if (sliceIndex4.IsChecked.GetValueOrDefault())
-				detachedCollection[3] = slider.Value;
+			detachedCollection[3] =
+				sliceIndex4.IsChecked.GetValueOrDefault() ? slider.Value : 0;
 
-			if (sliceIndex5.IsChecked.GetValueOrDefault())
-				detachedCollection[4] = slider.Value;
+			detachedCollection[4] =
+				sliceIndex5.IsChecked.GetValueOrDefault() ? slider.Value : 0;
 
-			if (sliceIndex6.IsChecked.GetValueOrDefault())
-				detachedCollection[5] = slider.Value;
+			detachedCollection[5] =
+				sliceIndex6.IsChecked.GetValueOrDefault() ? slider.Value : 0;
 		}
 
 		private void Slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
