@@ -138,10 +138,10 @@ namespace MultiAxis
 
 		void axisIndex_SelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
-			// Slider ranges come from the last axis in the collection, not the selected one. With
-			// three X axes, index is 2, so the crossing slider spans 2..12, the minimum slider
-			// -3..7, the maximum slider 7..17, and the interval slider 1..20.
-			int index = axesCollection.Count - 1;
+			// Slider ranges come from the selected axis's position. For the third X axis, index is
+			// 2, so the crossing slider spans 2..12, the minimum slider -3..7, the maximum slider
+			// 7..17, and the interval slider 1..20.
+			int index = axisIndex.SelectedIndex;
 
 			if (axisIndex.SelectedIndex != -1)
 			{
@@ -165,7 +165,7 @@ namespace MultiAxis
 				}
 				else
 				{
-					// With three Y axes, MinY is 20 and MaxY is 60, so the minimum slider spans
+					// For the third Y axis, MinY is 20 and MaxY is 60, so the minimum slider spans
 					// 0..40, the maximum slider 40..80, and the interval slider 1..40.
 					double minYV = MinY(index);	
 					double maxYV = MaxY(index);
