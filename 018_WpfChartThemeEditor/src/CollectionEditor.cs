@@ -99,8 +99,19 @@ namespace WpfChartThemeEditor
                         this.propertyGrid.PropertyDisplayType = this.propertyDisplayType;
                         this.propertyGrid.ShowReadOnlyPropertyes = this.showReadOnlyPropertyes;
                         // Writes an edited primitive, string or enum value back into the
-                        // collection when the grid's value box loses focus.
-                        this.propertyGrid.ValueBoxLostFocus += (s, e) => { this.SetItemValue(e); };
+                        // collection when the grid's value box loses focus. Text that does not
+                        // parse as the element type is reported and leaves the element as it was.
+                        this.propertyGrid.ValueBoxLostFocus += (s, e) =>
+                        {
+                              try
+                              {
+                                    this.SetItemValue(e);
+                              }
+                              catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                              {
+                                    MessageBox.Show(ex.Message);
+                              }
+                        };
                   }
 
                   if (this.addButton != null)
@@ -141,7 +152,7 @@ namespace WpfChartThemeEditor
                                                       // before editing, so the grid edits a separate
                                                       // instance rather than a brush that may be shared
                                                       // elsewhere. The new value is stored under the same
-                                                      // key while Keys is being enumerated.
+                                                      // key, and the enumeration of Keys ends here.
                                                       if ((this.SelectedObject as IDictionary)[key] is Brush)
                                                       {
                                                             Brush brush = ((this.SelectedObject as IDictionary)[key] as Brush).Clone();
@@ -149,6 +160,7 @@ namespace WpfChartThemeEditor
                                                       }
 
                                                       this.propertyGrid.SelectedObject = (this.SelectedObject as IDictionary)[key];
+                                                      break;
                                                 }
                                           }
                                     }
@@ -197,10 +209,9 @@ namespace WpfChartThemeEditor
 
                               if (this.listBox.SelectedItem != null)
                               {
-                                    // The header shows the Tag's type. For a dictionary the Tag is
-                                    // the object[] {key, value} pair, so the header shows the
-                                    // array type and not the value type.
-                                    this.propertyGrid.Header = (this.listBox.SelectedItem as ListBoxItem).Tag.GetType().ToString();
+                                    // The header shows the entry's Content, the type of the item or,
+                                    // for a dictionary, of the value; a null item shows none.
+                                    this.propertyGrid.Header = Convert.ToString((this.listBox.SelectedItem as ListBoxItem).Content);
                               }
                               else
                               {
@@ -369,17 +380,17 @@ namespace WpfChartThemeEditor
                         foreach (var key in (this.SelectedObject as IDictionary).Keys)
                         {
                               var val = (this.SelectedObject as IDictionary)[key];
-                              // A null key or value throws here. Null items in the else branch
-                              // throw the same way through GetType.
-                              string tooltip = "KEY = " + key.ToString() + ", VALUE = " + val.ToString();
-                              this.listBox.Items.Add(new ListBoxItem() { ToolTip = tooltip, Content = val.GetType(), Tag = new object[] { key, val } });
+                              // A null value, like a null item in the else branch, has no type
+                              // to show.
+                              string tooltip = "KEY = " + key.ToString() + ", VALUE = " + val;
+                              this.listBox.Items.Add(new ListBoxItem() { ToolTip = tooltip, Content = val?.GetType(), Tag = new object[] { key, val } });
                         }
                   }
                   else
                   {
                         foreach (var item in this.SelectedObject as IEnumerable)
                         {
-                              this.listBox.Items.Add(new ListBoxItem() { Content = item.GetType(), Tag = item, ToolTip = item.GetType() });
+                              this.listBox.Items.Add(new ListBoxItem() { Content = item?.GetType(), Tag = item, ToolTip = item?.GetType() });
                         }
                   }
 
@@ -426,24 +437,22 @@ namespace WpfChartThemeEditor
                                           array.SetValue("",i);
                                     if (type == typeof(double))
                                           array.SetValue(0.0,i);
-                                    // A char slot is given a string, and the whole-number types
-                                    // below are given a boxed int. Array.SetValue converts the int
-                                    // to the element type, but ends in an exception for a char
-                                    // element.
+                                    // Each slot is given a zero of its own element type, as
+                                    // Array.SetValue does not narrow or convert the value.
                                     if (type == typeof(char))
-                                          array.SetValue("",i);
+                                          array.SetValue('\0',i);
                                     if (type == typeof(short))
-                                          array.SetValue(0,i);
+                                          array.SetValue((short)0,i);
                                     if (type == typeof(int))
                                           array.SetValue(0,i);
                                     if (type == typeof(long))
-                                          array.SetValue(0,i);
+                                          array.SetValue(0L,i);
                                     if (type == typeof(ushort))
-                                          array.SetValue(0,i);
+                                          array.SetValue((ushort)0,i);
                                     if (type == typeof(uint))
-                                          array.SetValue(0,i);
+                                          array.SetValue(0U,i);
                                     if (type == typeof(ulong))
-                                          array.SetValue(0,i);
+                                          array.SetValue(0UL,i);
                                     if (type.IsEnum)
                                     {
                                           var fields = type.GetFields();
@@ -482,36 +491,47 @@ namespace WpfChartThemeEditor
                         if (interfaces.Contains(typeof(IDictionary)))
                         {
                               TextBox textBox = new TextBox() { Margin = new Thickness(4) };
-                              // The key typed in the popup becomes a string key. Using the indexer
-                              // overwrites an existing entry with the same key instead of failing.
+                              // The key typed in the popup becomes a key of the dictionary's key
+                              // type. Using the indexer overwrites an existing entry with the same
+                              // key instead of failing.
                               bool? dr = this.CreatePopup(textBox).ShowDialog();
                               if(dr==true)
                               {
+                                    object key;
+                                    try
+                                    {
+                                          key = this.GetKey(textBox.Text);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                          MessageBox.Show(ex.Message);
+                                          return;
+                                    }
                                     if (type == typeof(bool))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = false;
+                                          (this.SelectedObject as IDictionary)[key] = false;
                                     if (type == typeof(string))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = "";
+                                          (this.SelectedObject as IDictionary)[key] = "";
                                     if (type == typeof(double))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = 0.0;
+                                          (this.SelectedObject as IDictionary)[key] = 0.0;
                                     if (type == typeof(char))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = "";
+                                          (this.SelectedObject as IDictionary)[key] = '\0';
                                     if (type == typeof(short))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = 0;
+                                          (this.SelectedObject as IDictionary)[key] = (short)0;
                                     if (type == typeof(int))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = 0;
+                                          (this.SelectedObject as IDictionary)[key] = 0;
                                     if (type == typeof(long))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = 0;
+                                          (this.SelectedObject as IDictionary)[key] = 0L;
                                     if (type == typeof(ushort))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = 0;
+                                          (this.SelectedObject as IDictionary)[key] = (ushort)0;
                                     if (type == typeof(uint))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = 0;
+                                          (this.SelectedObject as IDictionary)[key] = 0U;
                                     if (type == typeof(ulong))
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = 0;
+                                          (this.SelectedObject as IDictionary)[key] = 0UL;
                                     if (type.IsEnum)
                                     {
                                           var fields = type.GetFields();
                                           object last = fields[fields.Length - 1].GetValue(type);
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = last;
+                                          (this.SelectedObject as IDictionary)[key] = last;
                                     }
                               }
                         }
@@ -524,19 +544,19 @@ namespace WpfChartThemeEditor
                               if (type == typeof(double))
                                     (this.SelectedObject as IList).Add(0.0);
                               if (type == typeof(char))
-                                    (this.SelectedObject as IList).Add("");
+                                    (this.SelectedObject as IList).Add('\0');
                               if (type == typeof(short))
-                                    (this.SelectedObject as IList).Add(0);
+                                    (this.SelectedObject as IList).Add((short)0);
                               if (type == typeof(int))
                                     (this.SelectedObject as IList).Add(0);
                               if (type == typeof(long))
-                                    (this.SelectedObject as IList).Add(0);
+                                    (this.SelectedObject as IList).Add(0L);
                               if (type == typeof(ushort))
-                                    (this.SelectedObject as IList).Add(0);
+                                    (this.SelectedObject as IList).Add((ushort)0);
                               if (type == typeof(uint))
-                                    (this.SelectedObject as IList).Add(0);
+                                    (this.SelectedObject as IList).Add(0U);
                               if (type == typeof(ulong))
-                                    (this.SelectedObject as IList).Add(0);
+                                    (this.SelectedObject as IList).Add(0UL);
                               if (type.IsEnum)
                               {
                                     var fields = type.GetFields();
@@ -557,7 +577,7 @@ namespace WpfChartThemeEditor
                                     try
                                     {
                                           object obj = type.GetConstructor(Type.EmptyTypes).Invoke(null);
-                                          (this.SelectedObject as IDictionary)[textBox.Text] = obj;
+                                          (this.SelectedObject as IDictionary)[this.GetKey(textBox.Text)] = obj;
                                     }
                                     catch (Exception ex)
                                     {
@@ -588,6 +608,21 @@ namespace WpfChartThemeEditor
                   }
 
                   this.FillListBox();
+            }
+
+            /// <summary>
+            /// Converts the key typed in the popup to the key type of a generic dictionary; other
+            /// dictionaries take it as a string. Text that does not convert throws.
+            /// </summary>
+            private object GetKey(string text)
+            {
+                  Type dictionaryType = this.SelectedObject.GetType().GetInterface("IDictionary`2");
+                  if (dictionaryType == null)
+                  {
+                        return text;
+                  }
+                  Type keyType = dictionaryType.GetGenericArguments()[0];
+                  return keyType.IsEnum ? Enum.Parse(keyType, text) : Convert.ChangeType(text, keyType);
             }
 
             /// <summary>
@@ -663,8 +698,7 @@ namespace WpfChartThemeEditor
 
                                     // Removing a key while enumerating Keys makes many
                                     // dictionaries throw InvalidOperationException on the next
-                                    // MoveNext. The handler below shows that exception in a
-                                    // message box.
+                                    // MoveNext, so the enumeration ends at the removed key.
                                     foreach (var key in (this.SelectedObject as IDictionary).Keys)
                                     {
                                           index++;
@@ -679,6 +713,7 @@ namespace WpfChartThemeEditor
                                                 {
                                                       MessageBox.Show(ex.Message);
                                                 }
+                                                break;
                                           }
                                     }
                               }
@@ -700,6 +735,7 @@ namespace WpfChartThemeEditor
                                                 {
                                                       MessageBox.Show(ex.Message);
                                                 }
+                                                break;
                                           }
                                     }
                               }
@@ -710,7 +746,7 @@ namespace WpfChartThemeEditor
                               {
                                     try
                                     {
-                                          (this.SelectedObject as IList).Remove((this.SelectedObject as IList)[this.listBox.SelectedIndex]);
+                                          (this.SelectedObject as IList).RemoveAt(this.listBox.SelectedIndex);
                                     }
                                     catch (Exception ex)
                                     {
@@ -721,7 +757,7 @@ namespace WpfChartThemeEditor
                               {
                                     try
                                     {
-                                          (this.SelectedObject as IList).Remove((this.SelectedObject as IList)[(this.SelectedObject as IList).Count - 1]);
+                                          (this.SelectedObject as IList).RemoveAt((this.SelectedObject as IList).Count - 1);
                                     }
                                     catch (Exception ex)
                                     {
@@ -741,11 +777,11 @@ namespace WpfChartThemeEditor
             /// <summary>
             /// Writes the edited text or combo choice back into the list at the selected index. It
             /// is only meaningful for IList collections holding primitive, string or enum values;
-            /// other element types are left alone.
+            /// other element types and other collections, dictionaries among them, are left alone.
             /// </summary>
             private void SetItemValue(LostFocusEventArgs e)
             {
-                  if (this.SelectedObject == null)
+                  if (!(this.SelectedObject is IList))
                   {
                         return;
                   }

@@ -118,14 +118,15 @@ namespace WpfChartThemeEditor
             {
                 return ;
             }
-            flag = true;
             // Rounds through text, so 127.6 becomes 128; values outside 0 to 255 make byte.Parse
             // throw OverflowException, and a culture whose number format differs may also fail.
+            // The flag is set only after the parsing, so such a failure leaves it clear.
             byte a = byte.Parse(this.A.ToString("0"));
             byte r = byte.Parse(this.R.ToString("0"));
             byte g = byte.Parse(this.G.ToString("0"));
             byte b = byte.Parse(this.B.ToString("0"));
 
+            flag = true;
             // Setting Color fires OnColorChanged, which returns early while the flag is set.
             this.Color = Color.FromArgb(a, r, g, b);
             flag = false;

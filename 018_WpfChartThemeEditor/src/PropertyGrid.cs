@@ -122,7 +122,8 @@ namespace WpfChartThemeEditor
                     stopSearch = false;
                     // Matching ignores case because both the header text and the typed text are
                     // lowercased.
-                    ScrollToItem(contentPanel, box.Text.ToLower(), 0);
+                    int index = 0;
+                    ScrollToItem(contentPanel, box.Text.ToLower(), ref index);
                 };
             }
 
@@ -144,10 +145,11 @@ namespace WpfChartThemeEditor
 
         /// <summary>
         /// Depth-first walk over the items, looking for the first header that starts with boxText.
-        /// stopSearch ends the whole recursion once one item has been scrolled to. Every child of
-        /// panel must be a PropertyItem, or the foreach cast throws.
+        /// index counts the rows passed, children included. stopSearch ends the whole recursion
+        /// once one item has been scrolled to. Every child of panel must be a PropertyItem, or the
+        /// foreach cast throws.
         /// </summary>
-        private void ScrollToItem(StackPanel panel, String boxText, int index)
+        private void ScrollToItem(StackPanel panel, String boxText, ref int index)
         {
             if (stopSearch)
             {
@@ -173,7 +175,7 @@ namespace WpfChartThemeEditor
                     // The parent is expanded before its children are searched, so a match inside
                     // it is not left collapsed.
                     item.IsExpanded = true;
-                    ScrollToItem(item.ContentPanel, boxText, index);
+                    ScrollToItem(item.ContentPanel, boxText, ref index);
                 }
             }
         }
@@ -256,7 +258,9 @@ namespace WpfChartThemeEditor
                 for (int i = 0; i < propertyInfos.Length; i++)
                 {
                     Utilities.CloneFrozenObject(propertyInfos[i], SelectedObject);
-                    proNames.Add(propertyInfos[i].Name);
+                    // A name is listed once, even when a property redeclared with new shares it.
+                    if (!proNames.Contains(propertyInfos[i].Name))
+                        proNames.Add(propertyInfos[i].Name);
                     rd[propertyInfos[i].Name] = propertyInfos[i];
                 }
                 // The sort happens before either layout is built. Both the alphabetical list and
@@ -377,12 +381,6 @@ namespace WpfChartThemeEditor
                                     if (attri is CategoryAttribute)
                                     {
                                         category = (attri as CategoryAttribute).Category;
-                                        // A category is added once, even if many properties share
-                                        // it.
-                                        if (!categorys.Contains(category))
-                                        {
-                                            categorys.Add(category);
-                                        }
                                         specifiedCategory = true;
                                     }
                                     if (attri is BrowsableAttribute)
@@ -393,6 +391,12 @@ namespace WpfChartThemeEditor
                                         }
                                     }
                                 }
+                            }
+                            // A category is added once, even if many properties share it, and
+                            // only for a visible property.
+                            if (!isBrowsable && specifiedCategory && !categorys.Contains(category))
+                            {
+                                categorys.Add(category);
                             }
                             // Only visible properties without a category cause the unnamed group
                             // to be created. Hidden uncategorized properties are not counted.

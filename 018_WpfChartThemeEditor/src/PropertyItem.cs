@@ -199,9 +199,11 @@ namespace WpfChartThemeEditor
                     // Runs before any child row binds to the property, so each child is given the
                     // value exactly as it is after this call.
                     Utilities.CloneFrozenObject(properties[i], component);
-                    propertyNames.Add(properties[i].Name);
                     // Keyed by property name, so when several properties share a name (for example
-                    // one redeclared with new), the later one in the array is the one shown.
+                    // one redeclared with new), the name is listed once and the later one in the
+                    // array is the one shown.
+                    if (!propertyNames.Contains(properties[i].Name))
+                        propertyNames.Add(properties[i].Name);
                     dictionary[properties[i].Name] = properties[i];
                 }
                 // The names are sorted once here, so both the alphabetical list and the order of
@@ -305,6 +307,7 @@ namespace WpfChartThemeEditor
                             object[] attributes = property.GetCustomAttributes(true);
                             bool isHidden = false;
                             bool containsCategory = false;
+                            string category = "";
                             foreach (object attribute in attributes)
                             {
                                 if (attribute is Attribute)
@@ -316,13 +319,7 @@ namespace WpfChartThemeEditor
                                     }
                                     if (attr is CategoryAttribute)
                                     {
-                                        string category = (attr as CategoryAttribute).Category;
-                                        // Categories are kept in order of first appearance in the
-                                        // sorted name list and without duplicates.
-                                        if (!categories.Contains(category))
-                                        {
-                                            categories.Add(category);
-                                        }
+                                        category = (attr as CategoryAttribute).Category;
                                         containsCategory = true;
                                     }
                                     if (attr is BrowsableAttribute && !(attr as BrowsableAttribute).Browsable)
@@ -330,6 +327,12 @@ namespace WpfChartThemeEditor
                                         isHidden = true;
                                     }
                                 }
+                            }
+                            // Categories of visible properties are kept in order of first
+                            // appearance in the sorted name list and without duplicates.
+                            if (!isHidden && containsCategory && !categories.Contains(category))
+                            {
+                                categories.Add(category);
                             }
                             if (!isHidden && !containsCategory)
                             {
@@ -1065,10 +1068,23 @@ namespace WpfChartThemeEditor
 
                 if (collection == null)
                 {
-                    // A null collection is replaced by a new instance from the parameterless
-                    // constructor, so the editor always has an object to work on; a type without
-                    // such a constructor has a null constructor here and the Invoke throws.
-                    collection = Info.PropertyType.GetConstructor(Type.EmptyTypes).Invoke(null);
+                    // A null collection is replaced by an empty array or a new instance from the
+                    // parameterless constructor, so the editor always has an object to work on; a
+                    // type with neither, such as an interface, cannot be edited.
+                    ConstructorInfo constructor = Info.PropertyType.GetConstructor(Type.EmptyTypes);
+                    if (Info.PropertyType.IsArray)
+                    {
+                        collection = Array.CreateInstance(Info.PropertyType.GetElementType(), 0);
+                    }
+                    else if (constructor != null)
+                    {
+                        collection = constructor.Invoke(null);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Invalid Operation");
+                        return;
+                    }
                     Info.SetValue(Component, collection, null);
                 }
                 else if (collection is DoubleCollection)
@@ -1169,7 +1185,9 @@ namespace WpfChartThemeEditor
                         object m = sourceArr.GetValue(i);
                         // Each item is replaced by its own Clone result where one exists, so
                         // changes the editor makes to the live item objects do not reach the
-                        // snapshot.
+                        // snapshot. A null item stays null.
+                        if (m == null)
+                            continue;
                         MethodInfo mi = m.GetType().GetMethod("Clone");
                         if (mi != null)
                         {
