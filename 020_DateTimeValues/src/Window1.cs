@@ -48,6 +48,8 @@ public partial class Window1 : System.Windows.Window {
 			(lineSeries1.XData).Add(d4.ToOADate());
 			(lineSeries1.XData).Add(d5.ToOADate());
 			(lineSeries1.XData).Add(d6.ToOADate());
+			(lineSeries1.XData).Add(d7.ToOADate());
+			(lineSeries1.XData).Add(d8.ToOADate());
 			// Values are in millions of dollars, matching the value axis title.
 			lineSeries1.YData = new DoubleCollection (){ 228, 213, -34, -56, 109, -40, -69, 38 };
 
@@ -75,6 +77,8 @@ public partial class Window1 : System.Windows.Window {
 			lineSeries2.XData.Add(d12.ToOADate());
 			lineSeries2.XData.Add(d13.ToOADate());
 			lineSeries2.XData.Add(d14.ToOADate());
+			lineSeries2.XData.Add(d15.ToOADate());
+			lineSeries2.XData.Add(d16.ToOADate());
 			lineSeries2.YData = new DoubleCollection (){ 128, 113, 134, 156, -45, 109, 88, -54 };
 			lineChart1.Series.Add (lineSeries2);
 
