@@ -21,10 +21,11 @@ namespace Styles
             // Skips the event when it fires before the keyboard field is assigned.
             if (this.vkInstance != null)
             {
-                // Each selection starts from no merged style, so a style merged by an earlier
-                // choice never stacks under the new one; the default branch relies on this to
-                // restore the standard look.
+                // Each selection starts from no merged style and no template layout, so what an
+                // earlier choice set never stays under the new one; the default branch relies on
+                // this to restore the standard look.
                 this.Resources.MergedDictionaries.Clear();
+                this.vkInstance.TemplateLayout = null;
                 TreeViewItem selectedItem = this.navigationTree.SelectedItem as TreeViewItem;
                 ResourceDictionary resources = new ResourceDictionary();
                 switch (selectedItem.Header.ToString())
@@ -35,7 +36,8 @@ namespace Styles
                         // The layout is read from an embedded resource whose name is the default
                         // namespace plus the file name, so the file must be built as an embedded
                         // resource.
-                        this.vkInstance.TemplateLayout = MindFusion.UI.Wpf.KeyboardLayout.Create(assembly.GetManifestResourceStream(assemblyName));
+                        using (Stream stream = assembly.GetManifestResourceStream(assemblyName))
+                            this.vkInstance.TemplateLayout = MindFusion.UI.Wpf.KeyboardLayout.Create(stream);
                         resources.Source = new System.Uri("ImageKeys.xaml", System.UriKind.Relative);
                         this.Resources.MergedDictionaries.Add(resources);
                         break;
