@@ -32,10 +32,8 @@ namespace MindFusion.Pack.Wpf.Samples.CS.ScheduleReports
                 calendar.ItemContacts.Add(contact);
                 calendar.Schedule.Contacts.Add(contact);
             }
-        }
 
-        private void createMenuItem_Click(object sender, RoutedEventArgs e)
-        {
+            // Subscribed once here, so each Create Report click runs the item query once.
             scheduleReport.QueryDetails += (s, ea) => 
             {
                 DataRange itemsRange = s as DataRange;
@@ -48,7 +46,10 @@ namespace MindFusion.Pack.Wpf.Samples.CS.ScheduleReports
                     ea.Details = this.calendar.Schedule.GetAllItems(DateTime.MinValue, DateTime.MaxValue, ea.MasterRow as ExtendedContact);
                 }
             };
+        }
 
+        private void createMenuItem_Click(object sender, RoutedEventArgs e)
+        {
             // The report is filled before it is handed to the printer for preview.
             scheduleReport.Run();
             new ReportPrinter(scheduleReport) { PreviewWindowTitle = "Schedule Report Preview" }.Preview();
