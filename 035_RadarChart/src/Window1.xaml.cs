@@ -151,6 +151,8 @@ namespace RadarChart
 				}
 			}
 
+			this.radarChart.UpdateChart();
+
 			// Update the value boxes.
 			this.SetValueBoxes();
 		}
@@ -440,6 +442,7 @@ namespace RadarChart
 			this.radarChart.Series.Add(radarSeries);
 			radarSeries.Data = new DoubleCollection { 20, 45, 30, 67, 55 };
 			radarSeries.Angles = new DoubleCollection { double.NaN, double.NaN, double.NaN, double.NaN, double.NaN };
+			radarSeries.Labels = new string [] { "Data 1", "Data 2", "Data 3", "Data 4", "Data 5" };
 			radarSeries.LabelForeground = Brushes.White;
 			radarSeries.LabelBackground = new SolidColorBrush(Color.FromArgb(255, 100, 100, 100));
 
