@@ -270,9 +270,10 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.ICalendarFormat
 					{
 						r.Type = ReminderType.Interval;
 						// An end-related trigger is converted to one relative to the start by
-						// adding the item's length. Example: a 1-hour item with
-						// TRIGGER;RELATED=END:-PT15M gives -15 min + 60 min = 45 minutes.
-						r.TimeInterval = alarm.Trigger.Duration.Value + (item.EndTime - item.StartTime);
+						// adding the item's length, then negated like the start case. Example: a
+						// 1-hour item with TRIGGER;RELATED=END:-PT15M gives -(-15 min + 60 min) =
+						// -45 minutes, 45 minutes after the start.
+						r.TimeInterval = -(alarm.Trigger.Duration.Value + (item.EndTime - item.StartTime));
 					}
 				}
 				else
@@ -466,6 +467,9 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.ICalendarFormat
 								DaysOfWeek days = DaysOfWeek.None;
 								foreach (Recur.DaySpecifier d in rrule.ByDay)
 									days |= ToDaysOfWeek(d.DayOfWeek);
+								// A rule with no BYDAY repeats on the start date's weekday.
+								if (days == DaysOfWeek.None)
+									days = ToDaysOfWeek(ievent.DTStart.Value.DayOfWeek);
 								recur.DaysOfWeek = days;
 							}
 							else if (rrule.Frequency == Recur.FrequencyType.Monthly)
