@@ -18,11 +18,21 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.CustomItemTemplates {
 		public MyAppointmentPresenter(Calendar calendar)  
 			: base(calendar) { 
 			DefaultStyleKey = typeof(MyAppointmentPresenter);
-			// Item creation is refused while this presenter's description editor has focus.
-			calendar.ItemCreating += delegate(object s, ItemConfirmEventArgs e) { 
-				if( descriptionEdit != null && descriptionEdit.IsFocused ) 
-					e.Confirm = false; 
-			}; 
+			// The calendar holds the handler only while this presenter is loaded, so a discarded
+			// presenter is not kept alive by it.
+			Loaded += delegate(object s, RoutedEventArgs e) {
+				calendar.ItemCreating -= OnItemCreating;
+				calendar.ItemCreating += OnItemCreating;
+			};
+			Unloaded += delegate(object s, RoutedEventArgs e) {
+				calendar.ItemCreating -= OnItemCreating;
+			};
+		}
+
+		// Item creation is refused while this presenter's description editor has focus.
+		private void OnItemCreating(object s, ItemConfirmEventArgs e) { 
+			if( descriptionEdit != null && descriptionEdit.IsFocused ) 
+				e.Confirm = false; 
 		}
 
 		public override void OnApplyTemplate() {
