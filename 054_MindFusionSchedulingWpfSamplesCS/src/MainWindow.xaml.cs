@@ -261,9 +261,9 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.CustomMonthCalendar
             // calendar.Date is kept on day 1, so AddMonths never clips to a shorter month's end.
             this.calendar.Date = this.calendar.Date.AddMonths(1);
             this.calendar.EndDate = this.calendar.Date.AddMonths(2);
-            // The little calendars start one month after the new main date, e.g. main 1 June gives
-            // little calendars from 1 July.
-            this.littleCalendars.Date = this.calendar.Date.AddMonths(1);
+            // As in OnBrowseBack, the little calendars start one month before the new main date,
+            // e.g. main 1 June gives little calendars from 1 May.
+            this.littleCalendars.Date = this.calendar.Date.AddMonths(-1);
             this.littleCalendars.EndDate = this.calendar.Date.AddMonths(2);
 
             this.navigationControl.Header = this.calendar.Date.ToString("MMMM, yyyy");
