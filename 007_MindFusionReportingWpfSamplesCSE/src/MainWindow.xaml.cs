@@ -26,9 +26,8 @@ namespace MindFusion.Reporting.Wpf.Samples.CS.Exporting
         {
             InitializeComponent();
 
-            // Report.xaml must hold a Report under the key "myReport"; otherwise the as-cast gives
-            // null and Run throws.
-            myReport = Report.FromDictionary(new Uri("Report.xaml", UriKind.Relative), "myReport") as Report;
+            // Report.xaml must hold a Report under the key "myReport".
+            myReport = Report.FromDictionary(new Uri("Report.xaml", UriKind.Relative), "myReport");
             // The report is run before it is laid out.
             myReport.Run();
 
