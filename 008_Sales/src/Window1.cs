@@ -134,8 +134,6 @@ namespace Sales
         {
             foreach( ChartSeries cs in lineChart1.Series)
             {
-                LineSeries ls = cs as LineSeries;
-
                 switch (cbLineType.SelectedIndex)
                 {
                     case 0:
