@@ -95,16 +95,16 @@ namespace Demo
 		private void SetTextBox(TextBox box)
 		{
 			string b = box.Text;
-			bool isDigitsOnly = false;
+			bool hasNonDigit = false;
 			for (int i = 0; i < b.Length; i++)
 			{
 				if ((char.IsDigit(b[i]) == false) || ((i == 0) && (b[i] == '-')))
 				{
-					isDigitsOnly = true;
+					hasNonDigit = true;
 					break;
 				}
 			}
-			if (isDigitsOnly == true)
+			if (hasNonDigit == true)
 			{
 				if (box.Name == "minValueBox")
 					box.Text = settings.MinValue.ToString();

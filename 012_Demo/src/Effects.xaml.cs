@@ -280,7 +280,6 @@ namespace Demo
 
 		private void Grid_SizeChanged(object sender, SizeChangedEventArgs e)
 		{
-			double width = e.NewSize.Width;
 			double height = e.NewSize.Height;
 
 			for (int i = 0; i < 2; i++)

@@ -18,7 +18,7 @@ namespace Demo
 
             // Both casts assume fill 3 is a LinearGradientBrush with at least two stops; the
             // second stop's colour becomes the line and marker outline.
-            SolidColorBrush lineBorder = new SolidColorBrush(((((Utilities.GetGradientFills()[3]) as LinearGradientBrush).GradientStops[1]).Color));
+            SolidColorBrush lineBorder = new SolidColorBrush((Utilities.GetGradientFills()[3] as LinearGradientBrush).GradientStops[1].Color);
             // Both charts stay in init mode until the EndInit calls at the end, so every setting
             // below is applied as one batch.
             lineChart.BeginInit();
@@ -110,10 +110,10 @@ namespace Demo
             // gets its own VisualBrush instance.
             for (int i = 0; i < 10; ++i)
             {
-                LinearGradientBrush gradientStops = (((Utilities.GetGradientFills()[3]) as LinearGradientBrush));
-                Color borderColor = gradientStops.GradientStops[0].Color;
-                Color color = gradientStops.GradientStops[1].Color;
-                VisualBrush visual = Utilities.CreateVisualBrush(color, borderColor, new SolidColorBrush(color), 4, Orientation.Vertical, 4);
+                LinearGradientBrush gradient = Utilities.GetGradientFills()[3] as LinearGradientBrush;
+                Color lightColor = gradient.GradientStops[0].Color;
+                Color darkColor = gradient.GradientStops[1].Color;
+                VisualBrush visual = Utilities.CreateVisualBrush(darkColor, lightColor, new SolidColorBrush(darkColor), 4, Orientation.Vertical, 4);
                 bar.Fills.Add(visual);
             }
             bar.StrokeThickness = 0;

@@ -42,14 +42,13 @@ namespace Demo
 				Strokes = new BrushCollection()
 			};
 			series.Effect = new DropShadowEffect() { Opacity = 0.3, ShadowDepth = 3 };
-			var fills = gradientFills;
 			// Reads gradientFills[0..7] and casts each one to LinearGradientBrush, so it needs at
 			// least eight linear brushes with two or more stops each. A different brush type would
 			// make lgb null here.
 			for (int i = 0; i < 8; i++)
 			{
 
-				var lgb = fills[i] as LinearGradientBrush;
+				var lgb = gradientFills[i] as LinearGradientBrush;
 				var cl1 = lgb.GradientStops[0].Color;
 				var cl2 = lgb.GradientStops[1].Color;
 

@@ -196,13 +196,12 @@ namespace Demo
 				if (cbThemes.SelectedIndex == 0)
 				{
 					// The "Default" theme is captured from a freshly built BarChart that has one
-					// series, so untouched library defaults are what gets applied. This local
-					// shadows the field; the real charts are reached through "this.".
-					var barChart = new MindFusion.Charting.Wpf.BarChart ();
+					// series, so untouched library defaults are what gets applied.
+					var defaultChart = new MindFusion.Charting.Wpf.BarChart ();
 
-					barChart.Series.Add (new BarSeries ());
+					defaultChart.Series.Add (new BarSeries ());
 
-					ChartTheme ch = new ChartTheme (barChart);
+					ChartTheme ch = new ChartTheme (defaultChart);
 
 					ch.Apply (this.barChart);
 					ch.Apply (this.lineChart);
@@ -408,8 +407,8 @@ namespace Demo
 		/// <summary>
 		/// Initialised when the control is constructed, before the constructor body runs.
 		/// </summary>
-		private BrushCollection brushes = Utilities.GetGradientStrokes ();
-		private BrushCollection strokes = Utilities.GetGradientFills ();
+		private BrushCollection strokes = Utilities.GetGradientStrokes ();
+		private BrushCollection brushes = Utilities.GetGradientFills ();
 	}
 
 	/// <summary>

@@ -134,42 +134,42 @@ namespace Demo
 
 				if (i == 0)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)95, (byte)141, (byte)91));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 95, 141, 91));
 				}
 
 				if (i == 1)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)205, (byte)144, (byte)82));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 205, 144, 82));
 				}
 
 				if (i == 2)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)66, (byte)81, (byte)99));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 66, 81, 99));
 				}
 
 				if (i == 3)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)144, (byte)1, (byte)144));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 144, 1, 144));
 				}
 
 				if (i == 4)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)188, (byte)183, (byte)123));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 188, 183, 123));
 				}
 
 				if (i == 5)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)48, (byte)111, (byte)113));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 48, 111, 113));
 				}
 
 				if (i == 6)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)122, (byte)84, (byte)35));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 122, 84, 35));
 				}
 
 				if (i == 7)
 				{
-					brush = new SolidColorBrush(Color.FromArgb(transparency, (byte)41, (byte)94, (byte)205));
+					brush = new SolidColorBrush(Color.FromArgb(transparency, 41, 94, 205));
 				}
 
 				brushes.Add(brush);

@@ -1,20 +1,17 @@
 using MindFusion.Charting.Wpf;
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
-using System.Runtime.CompilerServices;
-using System.Windows.Markup;
 
 namespace Demo
 {
     /// <summary>
     /// Interaction logic for LineTypes.xaml
     /// </summary>
-    public partial class LineTypes : UserControl, IComponentConnector
+    public partial class LineTypes : UserControl
     {
         BrushCollection scatterFills;
         BrushCollection scatterStrokes;
@@ -33,8 +30,8 @@ namespace Demo
             effect.ShadowDepth = 3;
             effect.Freeze();
 
-            scatterFills = Utilities.GetGradientStrokes();
-            scatterStrokes = Utilities.GetGradientFills();
+            scatterStrokes = Utilities.GetGradientStrokes();
+            scatterFills = Utilities.GetGradientFills();
             scatterTypes = new List<ScatterType>(4);
             scatterTypes.Add(ScatterType.Pie);
             scatterTypes.Add(ScatterType.Hexagon);
@@ -109,7 +106,7 @@ namespace Demo
 
                 // Requires a LinearGradientBrush with at least two stops at index k. Any other
                 // brush gives null here and the next line throws.
-                LinearGradientBrush b = scatterStrokes[k] as LinearGradientBrush;
+                LinearGradientBrush b = scatterFills[k] as LinearGradientBrush;
                 Color c = b.GradientStops[0].Color;
                 Color cz = b.GradientStops[1].Color;
 
@@ -126,7 +123,7 @@ namespace Demo
                 lineSeries.StrokeThickness = 4;
 
                 lineSeries.ScatterFills.Add(visualBrush);
-                lineSeries.ScatterStrokes.Add(scatterFills[k]);
+                lineSeries.ScatterStrokes.Add(scatterStrokes[k]);
 
 
                 lineSeries.ScatterStrokeThickness = 1;
