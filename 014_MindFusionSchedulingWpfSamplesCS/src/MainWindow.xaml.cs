@@ -96,7 +96,7 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.ResourceSchedule
       // Five one-day holidays: i = 0 gives 15 to 16 June, and i = 4 gives 19 to 20 June. The day
       // is built directly, so more than 15 iterations push EndTime past 30 June and DateTime
       // throws.
-      for (int i = 0; i < 0 + 5; i++)
+      for (int i = 0; i < 5; i++)
       {
         app = new Appointment();
         app.StartTime = new DateTime(2007, 6, 15 + i);
