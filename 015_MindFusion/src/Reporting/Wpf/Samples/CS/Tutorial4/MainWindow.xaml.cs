@@ -22,8 +22,8 @@ namespace MindFusion.Reporting.Wpf.Samples.CS.Tutorial4
                 "myReport");
 
             dataset = new nwindDataSet();
-            new MindFusion.Reporting.Wpf.Samples.CS.Tutorial4.nwindDataSetTableAdapters.ProductsTableAdapter().Fill(dataset.Products);
-            new MindFusion.Reporting.Wpf.Samples.CS.Tutorial4.nwindDataSetTableAdapters.CheapProductsTableAdapter().Fill(dataset.CheapProducts);
+            new nwindDataSetTableAdapters.ProductsTableAdapter().Fill(dataset.Products);
+            new nwindDataSetTableAdapters.CheapProductsTableAdapter().Fill(dataset.CheapProducts);
 
             // Both tables are filled before the data context is set, because Run reads from this
             // dataset.
