@@ -347,10 +347,10 @@ namespace WpfChartThemeEditor
                     // The index is checked against the stop count because the box may still list
                     // stops from an earlier brush. An index of -1 means no selection and is
                     // ignored.
-                    var temp = selectStopBox.SelectedIndex;
-                    if (temp > -1 && temp < (OutputBrush as GradientBrush).GradientStops.Count)
+                    var selectedIndex = selectStopBox.SelectedIndex;
+                    if (selectedIndex > -1 && selectedIndex < (OutputBrush as GradientBrush).GradientStops.Count)
                     {
-                        SelectedStop = (OutputBrush as GradientBrush).GradientStops[temp];
+                        SelectedStop = (OutputBrush as GradientBrush).GradientStops[selectedIndex];
                     }
                 }
                 return;
@@ -428,13 +428,13 @@ namespace WpfChartThemeEditor
         {
             if (OutputBrush is GradientBrush)
             {
-                var temp = selectStopBox.SelectedIndex;
+                var selectedIndex = selectStopBox.SelectedIndex;
                 selectBoxFlag = true;
                 selectStopBox.ItemsSource = new GradientStopCollection();
                 selectBoxFlag = false;
                 selectStopBox.ItemsSource = (OutputBrush as GradientBrush).GradientStops;
                 selectStopBox.DataContext = OutputBrush;
-                selectStopBox.SelectedIndex = temp;
+                selectStopBox.SelectedIndex = selectedIndex;
             }
         }
 

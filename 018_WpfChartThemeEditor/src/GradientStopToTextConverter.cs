@@ -89,8 +89,7 @@ namespace WpfChartThemeEditor
                    // below also gives null for any non-solid brush.
                    return null;
                 }
-                SolidColorBrush v = value as SolidColorBrush;
-                return v;
+                return value as SolidColorBrush;
             }
             if (n == "ColorValueBorderVisibility")
             {

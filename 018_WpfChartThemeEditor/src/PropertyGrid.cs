@@ -280,9 +280,9 @@ namespace WpfChartThemeEditor
                         {
                             object[] infos = proInfo.GetCustomAttributes(true);
 
-                            // Despite its name, this flag becomes true only for
-                            // [Browsable(false)], and a true value hides the property.
-                            bool isBrowsable = false;
+                            // This flag becomes true only for [Browsable(false)], which hides
+                            // the property.
+                            bool isHidden = false;
                             // Properties without a Description or Category attribute get empty
                             // strings, so the description pane shows nothing for them.
                             string description = "";
@@ -304,13 +304,13 @@ namespace WpfChartThemeEditor
                                     {
                                         if (!(attri as BrowsableAttribute).Browsable)
                                         {
-                                            isBrowsable = true;
+                                            isHidden = true;
                                         }
                                     }
                                 }
                             }
 
-                            if (!isBrowsable)
+                            if (!isHidden)
                             {
                                 PropertyItem propertyItem = new PropertyItem()
                                 {
@@ -365,7 +365,7 @@ namespace WpfChartThemeEditor
                         {
                             object[] infos = proInfo.GetCustomAttributes(true);
 
-                            bool isBrowsable = false;
+                            bool isHidden = false;
                             string description = "";
                             string category = "";
                             bool specifiedCategory = false;
@@ -387,20 +387,20 @@ namespace WpfChartThemeEditor
                                     {
                                         if (!(attri as BrowsableAttribute).Browsable)
                                         {
-                                            isBrowsable = true;
+                                            isHidden = true;
                                         }
                                     }
                                 }
                             }
                             // A category is added once, even if many properties share it, and
                             // only for a visible property.
-                            if (!isBrowsable && specifiedCategory && !categorys.Contains(category))
+                            if (!isHidden && specifiedCategory && !categorys.Contains(category))
                             {
                                 categorys.Add(category);
                             }
                             // Only visible properties without a category cause the unnamed group
                             // to be created. Hidden uncategorized properties are not counted.
-                            if (!isBrowsable && !specifiedCategory)
+                            if (!isHidden && !specifiedCategory)
                             {
                                 hasOtherCategory = true;
                             }

@@ -19,8 +19,7 @@ namespace WpfChartThemeEditor
         public static object CreateGeneric(Type generic, Type innerType, params object[] args)
         {
             Type type = generic.MakeGenericType(new Type[] { innerType } );
-            object o = Activator.CreateInstance(type, args);
-            return o;
+            return Activator.CreateInstance(type, args);
         }
 
         /// <summary>
