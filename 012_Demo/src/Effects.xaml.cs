@@ -181,7 +181,7 @@ namespace Demo
 
 			ComboBox cb = sender as ComboBox;
 
-			if ((sender as ComboBox).SelectedIndex == 0)
+			if (cb.SelectedIndex == 0)
 			{
 				// Every switch builds fresh effects at opacity 0.5, replacing the 0.3 ones set in
 				// the constructor. The depth is read from the slider, so its last position carries

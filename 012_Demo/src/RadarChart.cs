@@ -184,7 +184,7 @@ namespace Demo
             ComboBox comboBox = sender as ComboBox;
 			// Indices follow the ComboBoxItem order in the XAML: External, Internal Outside,
 			// Canvas, Internal Center. Index -1 matches nothing and leaves the type as it was.
-			if ((sender as ComboBox).SelectedIndex == 0)
+			if (comboBox.SelectedIndex == 0)
 			{
                 radarChart.OuterLabelType = LabelType.External;
             }
@@ -204,7 +204,7 @@ namespace Demo
 			}
 
 			ComboBox comboBox = sender as ComboBox;
-            if ((sender as ComboBox).SelectedIndex == 0)
+            if (comboBox.SelectedIndex == 0)
             {
                 radarChart.InnerLabelType = LabelType.External;
             }
@@ -231,7 +231,7 @@ namespace Demo
                     RadarSeries radatSeries = series as RadarSeries;
                     // The XAML lists Inline first for series labels, so index 0 maps to Inline
                     // here, not External.
-                    if ((sender as ComboBox).SelectedIndex == 0)
+                    if (comboBox.SelectedIndex == 0)
 					{
                         radatSeries.LabelType = LabelType.Inline;
                     }
