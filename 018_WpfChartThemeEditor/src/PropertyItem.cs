@@ -941,7 +941,7 @@ namespace WpfChartThemeEditor
         {
             MenuItem item = sender as MenuItem;
             // Copy and Paste share this handler and are told apart by their header text.
-            if ((sender as MenuItem).Header.ToString() == "Copy")
+            if (item.Header.ToString() == "Copy")
             {
                 if (Info != null)
                 {
