@@ -223,7 +223,7 @@ public partial class Window1
 			return;
 
 		CheckBox checkBox = sender as CheckBox;
-		if ((sender as CheckBox).Name == "showSurface")
+		if (checkBox.Name == "showSurface")
 			surfaceChart.ShowSurface = true;
 
 		if (checkBox.Name == "showScatters")
@@ -248,7 +248,7 @@ public partial class Window1
 	private void CheckBoxUnchecked(object sender, RoutedEventArgs e)
 	{
 		CheckBox checkBox = sender as CheckBox;
-		if ((sender as CheckBox).Name == "showSurface")
+		if (checkBox.Name == "showSurface")
 			surfaceChart.ShowSurface = false;
 
 		if (checkBox.Name == "showScatters")
@@ -330,7 +330,7 @@ public partial class Window1
             return;
 
         Slider slider = sender as Slider;
-        if ((sender as Slider).Name == "quadSize")
+        if (slider.Name == "quadSize")
             surfaceChart.MeshFaceSize = e.NewValue;
 
         if (slider.Name == "sensitivity")
