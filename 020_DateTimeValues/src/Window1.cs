@@ -42,14 +42,14 @@ public partial class Window1 : System.Windows.Window {
 			// X values are OLE Automation dates (days as doubles), so axis limits and intervals
 			// are also in days.
 			lineSeries1.XData.Clear();
-			(lineSeries1.XData).Add(d1.ToOADate());
-			(lineSeries1.XData).Add(d2.ToOADate());
-			(lineSeries1.XData).Add(d3.ToOADate());
-			(lineSeries1.XData).Add(d4.ToOADate());
-			(lineSeries1.XData).Add(d5.ToOADate());
-			(lineSeries1.XData).Add(d6.ToOADate());
-			(lineSeries1.XData).Add(d7.ToOADate());
-			(lineSeries1.XData).Add(d8.ToOADate());
+			lineSeries1.XData.Add(d1.ToOADate());
+			lineSeries1.XData.Add(d2.ToOADate());
+			lineSeries1.XData.Add(d3.ToOADate());
+			lineSeries1.XData.Add(d4.ToOADate());
+			lineSeries1.XData.Add(d5.ToOADate());
+			lineSeries1.XData.Add(d6.ToOADate());
+			lineSeries1.XData.Add(d7.ToOADate());
+			lineSeries1.XData.Add(d8.ToOADate());
 			// Values are in millions of dollars, matching the value axis title.
 			lineSeries1.YData = new DoubleCollection (){ 228, 213, -34, -56, 109, -40, -69, 38 };
 
