@@ -32,11 +32,11 @@ namespace Styles
                 {
                     case "Key Images":
                         Assembly assembly = Assembly.GetExecutingAssembly();
-                        string assemblyName = "Styles.CustomLayout.xml";
+                        string resourceName = "Styles.CustomLayout.xml";
                         // The layout is read from an embedded resource whose name is the default
                         // namespace plus the file name, so the file must be built as an embedded
                         // resource.
-                        using (Stream stream = assembly.GetManifestResourceStream(assemblyName))
+                        using (Stream stream = assembly.GetManifestResourceStream(resourceName))
                             this.vkInstance.TemplateLayout = MindFusion.UI.Wpf.KeyboardLayout.Create(stream);
                         resources.Source = new System.Uri("ImageKeys.xaml", System.UriKind.Relative);
                         this.Resources.MergedDictionaries.Add(resources);
