@@ -1,9 +1,6 @@
 using System;
-using System.CodeDom.Compiler;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using MindFusion.Charting.Wpf;
