@@ -43,16 +43,12 @@ namespace MindFusion.Reporting.Wpf.Samples.CS.ListBinding
 
 	public class App : Application
 	{
-		[System.Diagnostics.DebuggerNonUserCode]
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
 		public void InitializeComponent()
 		{
 			this.StartupUri = new System.Uri("MainWindow.xaml", System.UriKind.Relative);
 		}
 		
 		[System.STAThreadAttribute()]
-		[System.Diagnostics.DebuggerNonUserCode()]
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
 		public static void Main()
 		{
 			App app = new App();
