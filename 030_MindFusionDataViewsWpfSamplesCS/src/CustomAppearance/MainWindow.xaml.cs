@@ -91,9 +91,7 @@ namespace MindFusion.DataViews.Wpf.Samples.CS.CustomAppearance
 
         void resourceView_AllocationModifying(object sender, ProjectValidationEventArgs e)
         {
-            object element = e.Element;
-
-            IResourceAllocationViewModel allocation = element as IResourceAllocationViewModel;
+            IResourceAllocationViewModel allocation = e.Element as IResourceAllocationViewModel;
             if (allocation == null)
                 return;
 
