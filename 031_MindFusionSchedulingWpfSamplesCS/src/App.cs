@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Diagnostics;
 
 namespace MindFusion.Scheduling.Wpf.Samples.CS.Report
 {
@@ -9,8 +8,6 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.Report
 		/// <summary>
 		/// InitializeComponent
 		/// </summary>
-		[DebuggerNonUserCode()]
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
 		public void InitializeComponent()
 		{
 			this.StartupUri = new System.Uri("MainWindow.xaml", System.UriKind.Relative);
@@ -20,8 +17,6 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.Report
 		/// Application Entry Point.
 		/// </summary>
 		[System.STAThreadAttribute()]
-		[DebuggerNonUserCode()]
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
 		public static void Main()
 		{
 			App app = new App();

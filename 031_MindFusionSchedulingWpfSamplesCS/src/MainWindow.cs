@@ -240,14 +240,14 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.Report
 			// Priority 2 marks the primary sort and any other sorted column is the secondary.
 			// Storing index + 1 leaves 0 for "None". The default StartTime sort sits at index 1
 			// with priority 2, so sort1 = 2 and "From" is checked.
-			for (int sortPR = 0; sortPR < report.Columns.Count; sortPR++)
+			for (int columnIndex = 0; columnIndex < report.Columns.Count; columnIndex++)
 			{
-				if (report.Columns[sortPR].Sort != Sort.None)
+				if (report.Columns[columnIndex].Sort != Sort.None)
 				{
-					if (report.Columns[sortPR].SortPriority == 2)
-						sort1 = sortPR + 1;
+					if (report.Columns[columnIndex].SortPriority == 2)
+						sort1 = columnIndex + 1;
 					else
-						sort2 = sortPR + 1;
+						sort2 = columnIndex + 1;
 				}
 			}
 
