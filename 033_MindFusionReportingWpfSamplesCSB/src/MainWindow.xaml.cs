@@ -35,13 +35,13 @@ namespace MindFusion.Reporting.Wpf.Samples.CS.BarCharts
             //
             // Load the report template using the current class's dictionary
             //
-            System.Uri paletteReportResources =
+            System.Uri reportResources =
                 new System.Uri("BarChartReport.xaml",
                 System.UriKind.Relative);
 
             // DataContext and the QueryDetails handler must both be in place before Run, or the
             // run has no data to show.
-            var report = Report.FromDictionary(paletteReportResources,
+            var report = Report.FromDictionary(reportResources,
                 "barChartReport");
 
             //
