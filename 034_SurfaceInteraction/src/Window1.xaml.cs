@@ -104,7 +104,7 @@ namespace SurfaceInteraction
 
       // Row offsets run from the top, so the highest key (i = Count - 1) lands at 0 and each lower
       // key moves 20 px further down.
-      double currIndex = selectedColors.Count - 1;
+      double topIndex = selectedColors.Count - 1;
       for (int i = selectedColors.Count - 1; i >= 0; i--)
       {
         // SortedList keeps keys ascending, so Keys[i] and Values[i] always refer to the same
@@ -119,7 +119,7 @@ namespace SurfaceInteraction
         gradBrush.GradientStops.Add(new GradientStop(Colors.Transparent, 1));
         Border statusColorRect = new Border()
         {
-          Margin = new Thickness(5, (currIndex - i) * 20, 5, 20),
+          Margin = new Thickness(5, (topIndex - i) * 20, 5, 20),
           Background = new SolidColorBrush(color),
           Width = 20,
         };
@@ -129,7 +129,7 @@ namespace SurfaceInteraction
         // of it.
         Border reflectionRect = new Border()
         {
-          Margin = new Thickness(5, (currIndex - i) * 20, 5, 20),
+          Margin = new Thickness(5, (topIndex - i) * 20, 5, 20),
           Background = gradBrush,
           Width = 20,
         };
@@ -140,7 +140,7 @@ namespace SurfaceInteraction
         TextBlock valueTextBlock = new TextBlock()
         {
           Text = selectedColors.Keys[i].ToString("0.0"),
-          Margin = new Thickness(5, (currIndex - i) * 20 + 10, 5, 0),
+          Margin = new Thickness(5, (topIndex - i) * 20 + 10, 5, 0),
           VerticalAlignment = VerticalAlignment.Top,
         };
         Grid.SetColumn(valueTextBlock, 1);
@@ -323,13 +323,13 @@ namespace SurfaceInteraction
 
     private void UpdateGroundLevel()
     {
-      // Spreads the series evenly around zero. With 3 series the margin is 0.667 and ss is 0.667,
+      // Spreads the series evenly around zero. With 3 series the margin and halfSpread are 0.667,
       // so the levels are -0.667, 0 and 0.667. With no series the loop body never runs.
       double groundLevelMargin = 2.0 / surfaceChart.Series.Count;
-      double ss = (surfaceChart.Series.Count - 1) * groundLevelMargin / 2;
+      double halfSpread = (surfaceChart.Series.Count - 1) * groundLevelMargin / 2;
       for (int i = 0; i < surfaceChart.Series.Count; i++)
       {
-        (surfaceChart.Series[i] as SurfaceSeries).GroundLevelMargin = groundLevelMargin * i - ss;
+        (surfaceChart.Series[i] as SurfaceSeries).GroundLevelMargin = groundLevelMargin * i - halfSpread;
       }
     }
 
