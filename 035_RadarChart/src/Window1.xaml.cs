@@ -262,7 +262,7 @@ namespace RadarChart
 
 			// SelectedIndex is -1 when nothing is selected. No branch matches then, and the chart
 			// is redrawn unchanged.
-			if ((sender as ComboBox).SelectedIndex == 0)
+			if (box.SelectedIndex == 0)
 			{
 				this.radarChart.InnerLabelPosition = InnerLabelPosition.Default;
 			}
@@ -287,7 +287,7 @@ namespace RadarChart
 
 			ComboBox box = sender as ComboBox;
 
-			if ((sender as ComboBox).SelectedIndex == 0)
+			if (box.SelectedIndex == 0)
 			{
 				this.radarChart.RadarType = RadarType.Radar;
 			}
@@ -308,7 +308,7 @@ namespace RadarChart
 
 			ComboBox box = sender as ComboBox;
 
-			if ((sender as ComboBox).SelectedIndex == 0)
+			if (box.SelectedIndex == 0)
 			{
 				(this.radarChart.Series[0] as RadarSeries).RadarStyle = RadarStyle.Polygon;
 			}
