@@ -190,7 +190,7 @@ namespace HitTest
         /// </summary>
         void AddListBoxItems(List<ChartElement> list)
         {  
-            foreach (ChartElement ue in list)
+            foreach (ChartElement element in list)
             {   
                 ListBoxItem lbi = new ListBoxItem();
                 lbi.FontSize = 12;
@@ -203,13 +203,13 @@ namespace HitTest
 
                 // The swatch reuses the element's own fill, stroke and thickness, so each entry
                 // matches the colour on the chart.
-                Border indicator = new Border() { Background = ue.Fill, BorderBrush = ue.Stroke, BorderThickness = new Thickness(ue.StrokeThickness), Width = 40 };
+                Border indicator = new Border() { Background = element.Fill, BorderBrush = element.Stroke, BorderThickness = new Thickness(element.StrokeThickness), Width = 40 };
                 grid.Children.Add(indicator);
 
                 
                 // ToString on a Type gives the namespace-qualified name, for example
                 // "MindFusion.Charting.Wpf.Bar".
-                TextBlock textBlock = new TextBlock() {Text = ue.GetType().ToString(), Margin = new Thickness(10,0,0,0)};
+                TextBlock textBlock = new TextBlock() {Text = element.GetType().ToString(), Margin = new Thickness(10,0,0,0)};
                 Grid.SetColumn(textBlock, 1);
                 grid.Children.Add(textBlock);
                 lbi.Content = grid;
@@ -219,9 +219,9 @@ namespace HitTest
                 // entries already listed.
                 if (detailedInfo)
                 {
-                    if (ue is Bar)
+                    if (element is Bar)
                     {
-                        Bar bar = ue as Bar;
+                        Bar bar = element as Bar;
 
                         // Row 0 holds the month and row 1 holds the amount. Only a key and value
                         // are set per row, and the layout is the same for both.
@@ -280,9 +280,9 @@ namespace HitTest
                         }
                     }
 
-                    if (ue is Line)
+                    if (element is Line)
                     {
-                        Line line = ue as Line;
+                        Line line = element as Line;
 
                         for (int i = 0; i < 2; i++)
                         {
@@ -317,9 +317,9 @@ namespace HitTest
                         }
                     }
 
-                    if (ue is PieSlice)
+                    if (element is PieSlice)
                     {
-                        PieSlice pieSlice = ue as PieSlice;
+                        PieSlice pieSlice = element as PieSlice;
 
                         for (int i = 0; i < 2; i++)
                         {
@@ -366,9 +366,9 @@ namespace HitTest
                         }
                     }
 
-                    if (ue is Scatter)
+                    if (element is Scatter)
                     {
-                        Scatter scatter = ue as Scatter;
+                        Scatter scatter = element as Scatter;
 
                         for (int i = 0; i < 2; i++)
                         {
@@ -429,7 +429,7 @@ namespace HitTest
             }
         }
 
-        private void butto7n1_Click(object sender, RoutedEventArgs e)
+        private void button1_Click(object sender, RoutedEventArgs e)
         {
             // This clears only the listed results. The charts themselves are not touched.
             listBox1.Items.Clear();
