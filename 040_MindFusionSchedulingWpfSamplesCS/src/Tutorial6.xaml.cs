@@ -14,8 +14,6 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.Tutorial6
 		/// <summary>
 		/// InitializeComponent
 		/// </summary>
-		[System.Diagnostics.DebuggerNonUserCode()]
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
 		public void InitializeComponent()
 		{
 			this.StartupUri = new System.Uri("Window1.xaml", System.UriKind.Relative);
@@ -24,8 +22,6 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.Tutorial6
 		/// <summary>
 		/// Application Entry Point.
 		/// </summary>
-		[System.Diagnostics.DebuggerNonUserCode()]
-		[System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
 		[System.STAThreadAttribute()]
 		public static void Main()
 		{
@@ -35,7 +31,7 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.Tutorial6
 		}
 	}
 	
-	public partial class Window1 : Window, System.Windows.Markup.IComponentConnector
+	public partial class Window1 : Window
 	{
 		public Window1()
 		{
