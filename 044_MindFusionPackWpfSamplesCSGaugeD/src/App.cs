@@ -6,8 +6,6 @@ namespace MindFusion.Pack.Wpf.Samples.CS.GaugeDiagramNodes {
     /// <summary>
     /// Initializes the component.
     /// </summary>
-    [System.Diagnostics.DebuggerNonUserCode()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     public void InitializeComponent() {
             this.StartupUri = new System.Uri("MainWindow.xaml", System.UriKind.Relative);
     }
@@ -16,10 +14,8 @@ namespace MindFusion.Pack.Wpf.Samples.CS.GaugeDiagramNodes {
     /// Application Entry Point.
     /// </summary>
     [System.STAThreadAttribute()]
-    [System.Diagnostics.DebuggerNonUserCode()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     public static void Main() {
-      GaugeDiagramNodes.App app = new GaugeDiagramNodes.App();
+      App app = new App();
       app.InitializeComponent();
       app.Run();
     }
