@@ -13,8 +13,6 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.CustomTimetableGrid
     }
 
     [STAThreadAttribute()]
-    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     public static void Main()
     {
       App app = new App();
