@@ -4,8 +4,6 @@ using System.Windows;
 namespace PieChart {
 	public class App : Application
     {
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         public void InitializeComponent() {
             
             this.StartupUri = new System.Uri("Window1.xaml", System.UriKind.Relative);
@@ -15,10 +13,8 @@ namespace PieChart {
         /// Application Entry Point.
         /// </summary>
         [System.STAThreadAttribute()]
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         public static void Main() {
-            PieChart.App app = new PieChart.App();
+            App app = new App();
             app.InitializeComponent();
             app.Run();
         }
