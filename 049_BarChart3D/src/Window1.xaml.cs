@@ -76,9 +76,9 @@ namespace BarChart3D
         {
             // r.Next(95) returns 0–94, so each sales value lies in 5–99. Four values, one per
             // month.
-            DoubleCollection xData = new DoubleCollection { r.Next(95) + 5, r.Next(95) + 5, r.Next(95) + 5, r.Next(95) + 5 };
-            // Month positions 1–4. Despite the names, xData holds the values and yData the months.
-            DoubleCollection yData = new DoubleCollection { 1, 2, 3, 4 };
+            DoubleCollection values = new DoubleCollection { r.Next(95) + 5, r.Next(95) + 5, r.Next(95) + 5, r.Next(95) + 5 };
+            // Month positions 1–4.
+            DoubleCollection months = new DoubleCollection { 1, 2, 3, 4 };
 
             // Colours cycle through the ten brushes. The eleventh series (Count 10) reuses brush
             // 0.
@@ -93,13 +93,13 @@ namespace BarChart3D
             // data already swapped by Update.
             if (!IsVertical)
             {
-                bs.XData = xData;
-                bs.YData = yData;
+                bs.XData = values;
+                bs.YData = months;
             }
             else
             {
-                bs.XData = yData;
-                bs.YData = xData;
+                bs.XData = months;
+                bs.YData = values;
             }
 
             barChart3D.Series.Add(bs);
