@@ -273,8 +273,7 @@ namespace MindFusion.Scheduling.Wpf.Samples.CS.CustomMonthCalendar
         /// </summary>
         void calendar_CellPresenterCreating(object sender, CellPresenterCreatingEventArgs e)
         {
-            var cellPresenter = new CustomCellPresenter(this.calendar, cellInfo);
-            e.CellPresenter = cellPresenter;
+            e.CellPresenter = new CustomCellPresenter(this.calendar, cellInfo);
         }
     }
 }
