@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using MindFusion.Charting.Wpf;
 
-#nullable disable
-
 namespace PieChart3D {
 	/// <summary>
 	/// Interaction logic for Window1.xaml
@@ -26,7 +24,7 @@ namespace PieChart3D {
 			InitializeComponent();
 			this.Background = new LinearGradientBrush(Colors.SteelBlue, Colors.White, 0);
 
-			(pieChart3D as Chart3D).Series.Clear();
+			pieChart3D.Series.Clear();
 
 			brushesList = new BrushCollection();
 
@@ -61,7 +59,7 @@ namespace PieChart3D {
 			pieSeries.OuterLabelType = LabelType.None;
 			pieSeries.Fills = brushesList;
 						
-			(pieChart3D as Chart3D).Series.Add(pieSeries);
+			pieChart3D.Series.Add(pieSeries);
 
 			UpdatePieceSelection();
 			pieceSelection.SelectedIndex = 0;
@@ -84,15 +82,15 @@ namespace PieChart3D {
 			int index = pieceSelection.SelectedIndex;
 			pieceSelection.Items.Clear();
 			
-			for (int i = 0; i < ((pieChart3D as Chart3D).Series[0] as PieSeries).Data.Count; i++){
+			for (int i = 0; i < (pieChart3D.Series[0] as PieSeries).Data.Count; i++){
 				pieceSelection.Items.Add("Piece " + i.ToString());
 			}
 
 			// After a removal the old index can point past the end. Clamping keeps the same slice
 			// number where possible. With no slices left it becomes -1, which leaves nothing
 			// selected.
-			if (index >= ((pieChart3D as Chart3D).Series[0] as PieSeries).Data.Count) {
-				index = ((pieChart3D as Chart3D).Series[0] as PieSeries).Data.Count - 1;
+			if (index >= (pieChart3D.Series[0] as PieSeries).Data.Count) {
+				index = (pieChart3D.Series[0] as PieSeries).Data.Count - 1;
 			}
 			pieceSelection.SelectedIndex = index;
 		}
@@ -101,7 +99,7 @@ namespace PieChart3D {
 			// BeginInit and EndInit wrap the data, detach list and height changes so the chart
 			// gets them as one batch.
 			pieChart3D.BeginInit();
-			PieSeries pieSeries = (pieChart3D as Chart3D).Series[0] as PieSeries;
+			PieSeries pieSeries = pieChart3D.Series[0] as PieSeries;
 			// Next's upper bound is exclusive, so values run from 15 to 74.
 			double pieceValue = r.Next(15, 75);
 			pieSeries.Data.Add(pieceValue);
@@ -111,9 +109,9 @@ namespace PieChart3D {
 			// count. For example, a height slider of 0.1 with 5 slices gives 100 * 0.1 * 5 = 50;
 			// the concentric layout gives 10.
 			if (pieChart3D.SliceLayout == SliceLayout.ChainedVertical)
-				(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value * pieSeries.Data.Count;
+				pieChart3D.ModelHeight = 100 * heightSlider.Value * pieSeries.Data.Count;
 			else
-				(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value;
+				pieChart3D.ModelHeight = 100 * heightSlider.Value;
 
 			UpdatePieceSelection();
 			pieChart3D.EndInit();
@@ -121,7 +119,7 @@ namespace PieChart3D {
 
 		private void Button_Click_1(object sender, RoutedEventArgs e) {
 			pieChart3D.BeginInit();
-			PieSeries pieSeries = (pieChart3D as Chart3D).Series[0] as PieSeries;
+			PieSeries pieSeries = pieChart3D.Series[0] as PieSeries;
 			// Removing from an empty series would throw, so only the height and the selection are
 			// refreshed then.
 			if (pieSeries.Data.Count > 0) {
@@ -130,15 +128,15 @@ namespace PieChart3D {
 				pieSeries.DetachedSlicesList.RemoveAt(last);
 			}
 			if (pieChart3D.SliceLayout == SliceLayout.ChainedVertical)
-				(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value * pieSeries.Data.Count;
+				pieChart3D.ModelHeight = 100 * heightSlider.Value * pieSeries.Data.Count;
 			else
-				(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value;
+				pieChart3D.ModelHeight = 100 * heightSlider.Value;
 			UpdatePieceSelection();
 			pieChart3D.EndInit();
 		}
 
 		private void Slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
-			PieSeries pieSeries = (pieChart3D as Chart3D).Series[0] as PieSeries;
+			PieSeries pieSeries = pieChart3D.Series[0] as PieSeries;
 			// SelectedIndex is -1 when no slice is selected or none exist. It is checked against
 			// the detach list because that list is what gets written.
 			if (pieceSelection.SelectedIndex > -1 && pieceSelection.SelectedIndex < pieSeries.DetachedSlicesList.Count) {
@@ -151,10 +149,10 @@ namespace PieChart3D {
 				// When ModelHeight is not set it is NaN, so a fixed base of 5 is used. Otherwise
 				// the radius is a fraction of half the height, e.g. height 10 with slider 0.4
 				// gives 2.
-				if (double.IsNaN((pieChart3D as Chart3D).ModelHeight))
+				if (double.IsNaN(pieChart3D.ModelHeight))
 					pieChart3D.CornerRadius3D = 5 * cornerSlider.Value;
 				else
-					pieChart3D.CornerRadius3D = (pieChart3D as Chart3D).ModelHeight / 2 * cornerSlider.Value;
+					pieChart3D.CornerRadius3D = pieChart3D.ModelHeight / 2 * cornerSlider.Value;
 			}
 		}
 
@@ -162,10 +160,10 @@ namespace PieChart3D {
 			if (unlock){
 				// The same pattern uses half the model width, e.g. width 60 with slider 1/3 gives
 				// 10. When the width is NaN, a base of 30 is used.
-				if (double.IsNaN((pieChart3D as Chart3D).ModelWidth))
+				if (double.IsNaN(pieChart3D.ModelWidth))
 					pieChart3D.DoughnutThickness = 30 * donSlider.Value;
 				else
-					pieChart3D.DoughnutThickness = (pieChart3D as Chart3D).ModelWidth / 2 * donSlider.Value;
+					pieChart3D.DoughnutThickness = pieChart3D.ModelWidth / 2 * donSlider.Value;
 			}
 		}
 
@@ -185,24 +183,24 @@ namespace PieChart3D {
 
 		private void quadSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e) {
 			if (unlock){
-				(pieChart3D as Chart3D).MeshFaceSize = 5 * quadSlider.Value + 0.5;
+				pieChart3D.MeshFaceSize = 5 * quadSlider.Value + 0.5;
 			}
 		}
 
 		private void widthSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e) {
 			if (unlock){
-				(pieChart3D as Chart3D).ModelWidth = 100 * widthSlider.Value;
-				(pieChart3D as Chart3D).ModelDepth = 100 * widthSlider.Value;
+				pieChart3D.ModelWidth = 100 * widthSlider.Value;
+				pieChart3D.ModelDepth = 100 * widthSlider.Value;
 			}
 		}
 
 		private void heightSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e) {
 			if (unlock){
-				PieSeries pieSeries = (pieChart3D as Chart3D).Series[0] as PieSeries;
+				PieSeries pieSeries = pieChart3D.Series[0] as PieSeries;
 				if (pieChart3D.SliceLayout == SliceLayout.ChainedVertical)
-					(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value * pieSeries.Data.Count;
+					pieChart3D.ModelHeight = 100 * heightSlider.Value * pieSeries.Data.Count;
 				else
-					(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value;
+					pieChart3D.ModelHeight = 100 * heightSlider.Value;
 			}
 		}
 
@@ -210,15 +208,15 @@ namespace PieChart3D {
 			if (!unlock)
 				return;
 			if (innerLabelSelector.SelectedIndex == 0) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).InnerLabelType = LabelType.None;
+				(pieChart3D.Series[0] as PieSeries).InnerLabelType = LabelType.None;
 			}
 
 			if (innerLabelSelector.SelectedIndex == 1) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).InnerLabelType = LabelType.Value;
+				(pieChart3D.Series[0] as PieSeries).InnerLabelType = LabelType.Value;
 			}
 
 			if (innerLabelSelector.SelectedIndex == 2) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).InnerLabelType = LabelType.Legend;
+				(pieChart3D.Series[0] as PieSeries).InnerLabelType = LabelType.Legend;
 			}
 		}
 
@@ -226,29 +224,29 @@ namespace PieChart3D {
 			if (!unlock)
 				return;
 			if (outerLabelSelector.SelectedIndex == 0) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).OuterLabelType = LabelType.None;
+				(pieChart3D.Series[0] as PieSeries).OuterLabelType = LabelType.None;
 			}
 
 			if (outerLabelSelector.SelectedIndex == 1) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).OuterLabelType = LabelType.Value;
+				(pieChart3D.Series[0] as PieSeries).OuterLabelType = LabelType.Value;
 			}
 
 			if (outerLabelSelector.SelectedIndex == 2) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).OuterLabelType = LabelType.Legend;
+				(pieChart3D.Series[0] as PieSeries).OuterLabelType = LabelType.Legend;
 			}
 		}
 
 		private void innerSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e) {
 			// The slider has no effect while inner labels show the legend.
-			if (unlock && ((pieChart3D as Chart3D).Series[0] as PieSeries).InnerLabelType != LabelType.Legend) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).InnerLabelLocation = innerSlider.Value;
+			if (unlock && (pieChart3D.Series[0] as PieSeries).InnerLabelType != LabelType.Legend) {
+				(pieChart3D.Series[0] as PieSeries).InnerLabelLocation = innerSlider.Value;
 			}
 		}
 
 		private void outerSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e) {
 			// The slider has no effect while outer labels show the legend.
-			if (unlock && ((pieChart3D as Chart3D).Series[0] as PieSeries).OuterLabelType != LabelType.Legend) {
-				((pieChart3D as Chart3D).Series[0] as PieSeries).OuterLabelOffset = outerSlider.Value;
+			if (unlock && (pieChart3D.Series[0] as PieSeries).OuterLabelType != LabelType.Legend) {
+				(pieChart3D.Series[0] as PieSeries).OuterLabelOffset = outerSlider.Value;
 			}
 		}
 
@@ -267,11 +265,11 @@ namespace PieChart3D {
 			pieChart3D.BeginInit();
 			// Height is recomputed for the new layout inside the same batch as the layout switch.
 			if (pieceLayoutSelector.SelectedIndex == 0) {
-				(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value;
+				pieChart3D.ModelHeight = 100 * heightSlider.Value;
 				pieChart3D.SliceLayout = SliceLayout.Concentric;
 			}
 			else if (pieceLayoutSelector.SelectedIndex == 1) {
-				(pieChart3D as Chart3D).ModelHeight = 100 * heightSlider.Value * ((pieChart3D as Chart3D).Series[0] as PieSeries).Data.Count;
+				pieChart3D.ModelHeight = 100 * heightSlider.Value * (pieChart3D.Series[0] as PieSeries).Data.Count;
 				pieChart3D.SliceLayout = SliceLayout.ChainedVertical;
 			}
 			pieChart3D.EndInit();
@@ -279,9 +277,9 @@ namespace PieChart3D {
 
 		private void behavior_SelectionChanged(object sender, SelectionChangedEventArgs e) {
 			if ((sender as ComboBox).SelectedIndex == 0)
-				(pieChart3D as Chart3D).Behavior = Behavior3D.Rotate;
+				pieChart3D.Behavior = Behavior3D.Rotate;
 			else
-				(pieChart3D as Chart3D).Behavior = Behavior3D.WaveView;
+				pieChart3D.Behavior = Behavior3D.WaveView;
 		}
 	}
 }
